@@ -21,6 +21,13 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Common {
         public static string CONST_DEVICE_UNKLNOWN;
 
         /// <summary>
+        /// The value matches Settings.Default.LANGUAGE_IDX, where 0 selects the Chinese labels.
+        /// </summary>
+        public enum LANGUAGE {
+            Chinese = 0
+        }
+
+        /// <summary>
         /// The language is read once, when the class is first touched. Changing LANGUAGE_IDX
         /// afterwards does not relabel these lists until the program restarts.
         /// </summary>

@@ -52,7 +52,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20
 
             DataItem item;
 
-            if (language_idx==(int)LANGUAGE.CHINESE)
+            if (language_idx==(int)Constant.LANGUAGE.Chinese)
             {
                 item = new DataItem();
                 item.name = "摄氏度(℃)";

@@ -204,6 +204,13 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20
                     }
                 }
 
+                // Nothing is queued: wait briefly and look again.
+                if (myRequest == null)
+                {
+                    Thread.Sleep(100);
+                    continue;
+                }
+
                 //here do request
                 CommResponse aResponse = new CommResponse();
                 // The command is copied into the response so listeners can match the reply to the

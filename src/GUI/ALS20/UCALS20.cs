@@ -7,9 +7,7 @@ using System.Globalization;
 using System.Resources;
 using Com.DrasaRen.SensorOneSetSDI12.Common;
 using Com.DrasaRen.SensorOneSetSDI12.Properties;
-using Com.DrasaRen.SensorOneSetSDI12.GUI.ML3;
 using Com.DrasaRen.SensorOneSetSDI12.GUI.MTSDI;
-using Com.DrasaRen.SensorOneSetSDI12.Common.Modbus;
 
 namespace Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20
 {

@@ -9,7 +9,6 @@ using System.Text.RegularExpressions;
 using Com.DrasaRen.SensorOneSetSDI12.Common;
 using Com.DrasaRen.SensorOneSetSDI12.GUI.DIGITEMP;
 using Com.DrasaRen.SensorOneSetSDI12.Properties;
-using Modbus.Device;
 
 namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiTEMP
 {

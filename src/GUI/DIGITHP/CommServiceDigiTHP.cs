@@ -179,6 +179,13 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiTHP
                     }
                 }
 
+                // Nothing is queued: wait briefly and look again.
+                if (commRequest == null)
+                {
+                    Thread.Sleep(100);
+                    continue;
+                }
+
                 // The response starts as a failure (-1). Each case sets 0 only when a matching
                 // reply was received.
                 CommResponse commResponse = new CommResponse();

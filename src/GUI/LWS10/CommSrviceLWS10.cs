@@ -7,7 +7,7 @@ using System.IO.Ports;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using static Com.DrasaRen.SensorOneSetSDI12.GUI.CommSrviceSDI12;
+using MessageEventArgs = Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20.MessageEventArgs;
 
 namespace Com.DrasaRen.SensorOneSetSDI12.GUI.LWS10
 {
@@ -194,6 +194,13 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.LWS10
                     }
                 }
 
+
+                // Nothing is queued: wait briefly and look again.
+                if (request == null)
+                {
+                    Thread.Sleep(100);
+                    continue;
+                }
 
                 // A new response is built for every request. errorCode starts at -1 and is set to
                 // 0 only when a matching reply arrives.

@@ -7,6 +7,7 @@ using Com.DrasaRen.SensorOneSetSDI12.Common;
 using System.Text.RegularExpressions;
 using System.Globalization;
 using Com.DrasaRen.SensorOneSetSDI12.Properties;
+using MessageEventArgs = Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20.MessageEventArgs;
 
 namespace Com.DrasaRen.SensorOneSetSDI12.GUI.LWS10
 {

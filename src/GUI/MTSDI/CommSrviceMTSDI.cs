@@ -103,7 +103,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.MTSDI
 
 
         // 定义基本用户事件参数
-        public delegate void MessageEventHandler(object sender, Common.MessageEventArgs e);
+        public delegate void MessageEventHandler(object sender, MessageEventArgs e);
 
         // 定义基本用户事件
         public event MessageEventHandler MessageSend;
@@ -112,7 +112,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.MTSDI
         /// Raises MessageSend with the given sender and arguments. When nobody is subscribed it
         /// does nothing.
         /// </summary>
-        public void OnMessageSend(object sender, Common.MessageEventArgs e)
+        public void OnMessageSend(object sender, MessageEventArgs e)
         {
             if (MessageSend != null)
                 MessageSend(sender, e);

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Modbus.Device;
 using Com.DrasaRen.SensorOneSetSDI12.Common;
 
 namespace Com.DrasaRen.SensorOneSetSDI12.GUI.PYR20

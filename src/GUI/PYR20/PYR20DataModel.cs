@@ -1,7 +1,6 @@
 using System.Collections;
 using Com.DrasaRen.SensorOneSetSDI12.Common;
 using Com.DrasaRen.SensorOneSetSDI12.Properties;
-using Modbus.Device;
 
 namespace Com.DrasaRen.SensorOneSetSDI12.GUI.PYR20
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Modbus.Device;
 using System.Threading;
 using System.IO.Ports;
 using Com.DrasaRen.SensorOneSetSDI12.Common;

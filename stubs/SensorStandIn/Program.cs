@@ -1,0 +1,127 @@
+// Stand-in for an SDI-12 sensor (a device, not rebuilt): it reads SDI-12 commands on standard
+// input, one a line, and writes each reply, ended by CR LF, to standard output. stubs/sensor.sh
+// puts it on a pseudo-terminal. It keeps the address and the written settings of one model, so a
+// set is what the matching get returns; an unknown or malformed command gets no reply.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text.RegularExpressions;
+
+namespace SensorStandIn
+{
+    public class Sensor
+    {
+        char address = '0';
+        readonly string model;
+        readonly Dictionary<string, string> values = new Dictionary<string, string>();
+        // Written calibration key -> the name that XR_MSV reports it under.
+        readonly Dictionary<string, string> calibNames = new Dictionary<string, string>();
+        readonly string rawPrefix;
+
+        public Sensor(string model)
+        {
+            this.model = model;
+            values["TUNIT"] = "C";
+            values["TOFFSET"] = "0.0";
+            values["SENSORTYPE"] = "0";
+            values["TSENSOR"] = "0";
+            values["ADIEN"] = "0";
+            values["SN"] = "20260001";
+            values["SENSORINFO"] = "";
+            switch (model)
+            {
+                case "ALS20": Calib("L", "CALIBLAD0", "CalibAd0", "CALIBLAD1", "CalibAd1", "CALIBLVL0", "CalibValue0", "CALIBLVL1", "CalibValue1"); break;
+                case "PYR20": Calib("P", "CALIBPAD0", "CalibAd0", "CALIBPAD1", "CalibAd1", "CALIBPVL0", "CalibValue0", "CALIBPVL1", "CalibValue1"); break;
+                case "LWS10": Calib("M", "CALIBM0", "Calib0", "CALIBM1", "Calib1"); break;
+            }
+            rawPrefix = model == "ALS20" ? "L" : model == "PYR20" ? "P" : "M";
+        }
+
+        void Calib(string prefix, params string[] pairs)
+        {
+            for (int i = 0; i < pairs.Length; i += 2)
+            {
+                calibNames[pairs[i]] = prefix + pairs[i + 1];
+                values[pairs[i]] = (i / 2 % 2 == 0) ? "100" : "3000";
+            }
+        }
+
+        /// <summary>Returns the reply to one command line, or null when the sensor stays silent.</summary>
+        public string Answer(string line)
+        {
+            line = line.Trim();
+            if (line == "?!")
+                return address.ToString();
+            if (line.Length < 2 || line[0] != address || !line.EndsWith("!"))
+                return null;
+            string a = address.ToString();
+            string cmd = line.Substring(1, line.Length - 2);
+
+            if (cmd == "I")
+                return a + "13" + "STANDIN " + model.PadRight(6).Substring(0, 6) + "100" + values["SN"];
+            if (cmd.Length == 2 && cmd[0] == 'A')
+            {
+                address = cmd[1];
+                return address.ToString();
+            }
+            if (cmd == "XSPwDdBg")
+                return a + "OK";
+            if (cmd == "R9" || cmd == "R0" || cmd == "R6")
+                return a + Measure();
+            if (cmd == "XR_MSV")
+                return a + " " + CalibAndRaw();
+            if (cmd.StartsWith("XR_"))
+            {
+                string key = cmd.Substring(3);
+                string v;
+                return values.TryGetValue(key, out v) ? a + key + "=" + v : null;
+            }
+            Match w = Regex.Match(cmd, @"^XW_([A-Z0-9]+)_(.+)$");
+            if (w.Success && values.ContainsKey(w.Groups[1].Value))
+            {
+                values[w.Groups[1].Value] = w.Groups[2].Value;
+                return a + w.Groups[1].Value + "=" + w.Groups[2].Value;
+            }
+            return null;
+        }
+
+        /// <summary>Signed values in SDI-12 data form, the temperature following the offset set.</summary>
+        string Measure()
+        {
+            double offset;
+            double.TryParse(values["TOFFSET"], NumberStyles.Float, CultureInfo.InvariantCulture, out offset);
+            double t = 21.5 + offset;
+            if (values["TUNIT"] == "F")
+                t = t * 9 / 5 + 32;
+            return "+0.668" + "+350.5" + (t < 0 ? "-" : "+") + Math.Abs(t).ToString("0.0", CultureInfo.InvariantCulture);
+        }
+
+        string CalibAndRaw()
+        {
+            List<string> fields = new List<string>();
+            foreach (KeyValuePair<string, string> c in calibNames)
+                fields.Add(c.Value + "=" + values[c.Key]);
+            fields.Add(rawPrefix + "RawAD=1234");
+            fields.Add(rawPrefix + "RawADc=1230");
+            return string.Join(" ", fields);
+        }
+    }
+
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            Sensor sensor = new Sensor(args.Length > 0 ? args[0] : "ALS20");
+            string line;
+            while ((line = Console.In.ReadLine()) != null)
+            {
+                string reply = sensor.Answer(line);
+                if (reply != null)
+                {
+                    Console.Out.Write(reply + "\r\n");
+                    Console.Out.Flush();
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,31 @@
+/* Stand-in support for the sensor stand-in (not part of the program): Mono's SerialPort.Open sets
+ * the modem lines, which a pseudo-terminal refuses with ENOTTY. Loaded with LD_PRELOAD, this wraps
+ * ioctl so that those modem-line requests succeed on a pseudo-terminal (TIOCMGET reports no lines). */
+#define _GNU_SOURCE
+#include <dlfcn.h>
+#include <errno.h>
+#include <stdarg.h>
+#include <sys/ioctl.h>
+
+int ioctl(int fd, unsigned long request, ...)
+{
+    static int (*real_ioctl)(int, unsigned long, ...) = 0;
+    va_list ap;
+    void *arg;
+    int rc;
+
+    va_start(ap, request);
+    arg = va_arg(ap, void *);
+    va_end(ap);
+    if (!real_ioctl)
+        real_ioctl = (int (*)(int, unsigned long, ...))dlsym(RTLD_NEXT, "ioctl");
+    rc = real_ioctl(fd, request, arg);
+    if (rc == -1 && errno == ENOTTY &&
+        (request == TIOCMGET || request == TIOCMSET || request == TIOCMBIS || request == TIOCMBIC)) {
+        if (request == TIOCMGET && arg)
+            *(int *)arg = 0;
+        errno = 0;
+        return 0;
+    }
+    return rc;
+}
