@@ -8,7 +8,7 @@ here=$(cd "$(dirname "$0")" && pwd)
 model=${1:?usage: sensor.sh MODEL [PORT]}
 port=${2:-/dev/ttyUSB9}
 [ -f "$here/ptyshim.so" ] || gcc -shared -fPIC -o "$here/ptyshim.so" "$here/ptyshim.c" -ldl
-exe=$(ls "$here"/SensorStandIn/bin/{Release,Debug}/net48/SensorStandIn.exe 2>/dev/null | head -1)
+exe=$(ls -t "$here"/SensorStandIn/bin/{Release,Debug}/net48/SensorStandIn.exe 2>/dev/null | head -1)
 if [ -z "$exe" ]; then
     dotnet build "$here/SensorStandIn/SensorStandIn.csproj" -c Release -v q >/dev/null
     exe="$here/SensorStandIn/bin/Release/net48/SensorStandIn.exe"

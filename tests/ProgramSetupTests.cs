@@ -53,26 +53,25 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         [Fact]
         public void PortDialogFillsParamsFromTheChosenEntriesAndRefusesAnEmptyAddress()
         {
-            using (UiTestSupport ui = new UiTestSupport())
-            using (FormDeviceCommParams form = new FormDeviceCommParams())
+            using (UiSession ui = new UiSession())
             {
-                form.Show();
-                UiTestSupport.PumpUntil(() => form.Visible, 2000);
-                ComboBox timeout = UiTestSupport.Find<ComboBox>(form, "comboBoxTimeout");
-                ComboBox retries = UiTestSupport.Find<ComboBox>(form, "comboBoxRetryCount");
-                TextBox address = UiTestSupport.Find<TextBox>(form, "textBoxSdi12Address");
-                Button ok = UiTestSupport.Find<Button>(form, "buttonOK");
-
-                address.Text = "";
-                ok.PerformClick();
-                Assert.Contains(Resources.INFO_SDI12ADDRESS_EMPTY, ui.Messages);
+                FormDeviceCommParams form = ui.Get(() => { FormDeviceCommParams f = new FormDeviceCommParams(); f.Show(); return f; });
+                ui.Do(() =>
+                {
+                    UiSession.Find<TextBox>(form, "textBoxSdi12Address").Text = "";
+                    UiSession.Find<Button>(form, "buttonOK").PerformClick();
+                });
+                Assert.True(ui.MessageShown(Resources.INFO_SDI12ADDRESS_EMPTY));
                 Assert.Null(form.deviceCommParams);
-                Assert.True(form.Visible);
+                Assert.True(ui.Get(() => form.Visible));
 
-                timeout.SelectedIndex = 4;
-                retries.SelectedIndex = 2;
-                address.Text = "7";
-                ok.PerformClick();
+                ui.Do(() =>
+                {
+                    UiSession.Find<ComboBox>(form, "comboBoxTimeout").SelectedIndex = 4;
+                    UiSession.Find<ComboBox>(form, "comboBoxRetryCount").SelectedIndex = 2;
+                    UiSession.Find<TextBox>(form, "textBoxSdi12Address").Text = "7";
+                    UiSession.Find<Button>(form, "buttonOK").PerformClick();
+                });
                 Assert.Equal(DialogResult.OK, form.DialogResult);
                 DeviceCommParams p = form.deviceCommParams;
                 Assert.Equal("7", p.sdi12Address);
@@ -82,6 +81,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
                 Assert.Equal(8, p.commDatabits);
                 Assert.Equal(Parity.None, p.commParity);
                 Assert.Equal(StopBits.One, p.commStopbits);
+                ui.Do(() => form.Close());
             }
         }
     }

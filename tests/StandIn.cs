@@ -8,12 +8,12 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
     /// <summary>
     /// Runs stubs/sensor.sh for one model on its own port while a test class uses it.
     /// </summary>
-    public abstract class StandIn : IDisposable
+    public class StandIn : IDisposable
     {
         public readonly string Port;
         readonly Process process;
 
-        protected StandIn(string model, string port)
+        public StandIn(string model, string port)
         {
             Port = port;
             string root = AppDomain.CurrentDomain.BaseDirectory;

@@ -59,22 +59,22 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI
             this.panelSensor.AutoScroll = true;
             this.panelSensor.Location = new System.Drawing.Point(12, 42);
             this.panelSensor.Name = "panelSensor";
-            this.panelSensor.Size = new System.Drawing.Size(1000, 560);
+            this.panelSensor.Size = new System.Drawing.Size(976, 690);
             this.panelSensor.TabIndex = 2;
             // 
             // ucCommandLine
             // 
             this.ucCommandLine.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.ucCommandLine.Location = new System.Drawing.Point(12, 608);
+            this.ucCommandLine.Location = new System.Drawing.Point(12, 738);
             this.ucCommandLine.Name = "ucCommandLine";
-            this.ucCommandLine.Size = new System.Drawing.Size(1000, 180);
+            this.ucCommandLine.Size = new System.Drawing.Size(976, 180);
             this.ucCommandLine.TabIndex = 3;
             // 
             // FormMain
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(1024, 800);
+            this.ClientSize = new System.Drawing.Size(1000, 930);
             this.Controls.Add(this.labelSensorType);
             this.Controls.Add(this.comboBoxSensorType);
             this.Controls.Add(this.panelSensor);

@@ -17,6 +17,7 @@ namespace SensorStandIn
         // Written calibration key -> the name that XR_MSV reports it under.
         readonly Dictionary<string, string> calibNames = new Dictionary<string, string>();
         readonly string rawPrefix;
+        const string RawADc = "1230";
 
         public Sensor(string model)
         {
@@ -27,7 +28,8 @@ namespace SensorStandIn
             values["TSENSOR"] = "0";
             values["ADIEN"] = "0";
             values["SN"] = "20260001";
-            values["SENSORINFO"] = "";
+            // The identification after the address: SDI-12 version, vendor, model, model version, serial.
+            values["SENSORINFO"] = "13" + "STANDIN " + model.PadRight(6).Substring(0, 6) + "100" + values["SN"];
             switch (model)
             {
                 case "ALS20": Calib("L", "CALIBLAD0", "CalibAd0", "CALIBLAD1", "CalibAd1", "CALIBLVL0", "CalibValue0", "CALIBLVL1", "CalibValue1"); break;
@@ -58,7 +60,7 @@ namespace SensorStandIn
             string cmd = line.Substring(1, line.Length - 2);
 
             if (cmd == "I")
-                return a + "13" + "STANDIN " + model.PadRight(6).Substring(0, 6) + "100" + values["SN"];
+                return a + values["SENSORINFO"];
             if (cmd.Length == 2 && cmd[0] == 'A')
             {
                 address = cmd[1];
@@ -79,8 +81,10 @@ namespace SensorStandIn
             Match w = Regex.Match(cmd, @"^XW_([A-Z0-9]+)_(.+)$");
             if (w.Success && values.ContainsKey(w.Groups[1].Value))
             {
-                values[w.Groups[1].Value] = w.Groups[2].Value;
-                return a + w.Groups[1].Value + "=" + w.Groups[2].Value;
+                // A calibration point written as -1 takes the current raw reading.
+                bool capture = calibNames.ContainsKey(w.Groups[1].Value) && w.Groups[2].Value == "-1";
+                values[w.Groups[1].Value] = capture ? RawADc : w.Groups[2].Value;
+                return a + w.Groups[1].Value + "=" + values[w.Groups[1].Value];
             }
             return null;
         }
@@ -102,7 +106,7 @@ namespace SensorStandIn
             foreach (KeyValuePair<string, string> c in calibNames)
                 fields.Add(c.Value + "=" + values[c.Key]);
             fields.Add(rawPrefix + "RawAD=1234");
-            fields.Add(rawPrefix + "RawADc=1230");
+            fields.Add(rawPrefix + "RawADc=" + RawADc);
             return string.Join(" ", fields);
         }
     }

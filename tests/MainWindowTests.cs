@@ -1,0 +1,50 @@
+using System.Windows.Forms;
+using Com.DrasaRen.SensorOneSetSDI12.Common;
+using Com.DrasaRen.SensorOneSetSDI12.GUI;
+using Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20;
+using Xunit;
+
+namespace Com.DrasaRen.SensorOneSetSDI12.Tests
+{
+    public class MainWindowTests
+    {
+        [Fact]
+        public void ChoosingATypeShowsItsScreenWiredToTheLogPanel()
+        {
+            using (UiSession ui = new UiSession())
+            {
+                ui.Do(() => ui.Choose.SelectedIndex = (int)ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_ALS20);
+                MyUserControl screen = ui.Get(() => (MyUserControl)UiSession.Find<Panel>(ui.Main, "panelSensor").Controls[0]);
+                Assert.IsType<UCALS20>(screen);
+                ui.Do(() => screen.ShowSDI12CommLog("Request：  0I!"));
+                Assert.Contains("Request：  0I!", ui.Log);
+
+                // A type whose screen is still missing shows nothing in place of the previous one.
+                ui.Do(() => ui.Choose.SelectedIndex = (int)ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_SlabSense);
+                Assert.Equal(0, ui.Get(() => UiSession.Find<Panel>(ui.Main, "panelSensor").Controls.Count));
+            }
+        }
+
+        [Fact]
+        public void ClearEmptiesTheLogAndResetZeroesBothCounters()
+        {
+            using (UiSession ui = new UiSession())
+            {
+                UCCommandLine log = ui.Control<UCCommandLine>("ucCommandLine");
+                ui.Do(() =>
+                {
+                    log.AppendText("0I!\n");
+                    log.IncreaseCommCountTotal();
+                    log.IncreaseCommCountFail();
+                });
+                ToolStrip strip = ui.Control<ToolStrip>("toolStripLog");
+                Assert.Equal("Errors in last run 1", ui.Get(() => strip.Items["toolStripLabelCommCounterFail"].Text));
+                ui.Do(() => strip.Items["toolStripButtonLogClear"].PerformClick());
+                Assert.Equal("", ui.Log);
+                ui.Do(() => strip.Items["toolStripButtonCommCountClear"].PerformClick());
+                Assert.Equal("Commands in last run 0", ui.Get(() => strip.Items["toolStripLabelCommCounterTotal"].Text));
+                Assert.Equal("Errors in last run 0", ui.Get(() => strip.Items["toolStripLabelCommCounterFail"].Text));
+            }
+        }
+    }
+}

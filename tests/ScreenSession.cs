@@ -1,0 +1,86 @@
+using System.IO.Ports;
+using System.Threading;
+using System.Windows.Forms;
+using Com.DrasaRen.SensorOneSetSDI12.Common;
+using Com.DrasaRen.SensorOneSetSDI12.GUI;
+
+namespace Com.DrasaRen.SensorOneSetSDI12.Tests
+{
+    /// <summary>
+    /// The main window with one sensor type chosen, its screen started against that model's
+    /// stand-in through Start and the port dialog, as a user does it.
+    /// </summary>
+    public abstract class ScreenSession : UiSession
+    {
+        readonly StandIn standIn;
+        public readonly MyUserControl Screen;
+
+        protected ScreenSession(ENUM_SENSOR_TYPECODE type, string model, string port)
+        {
+            standIn = new StandIn(model, port);
+            Params = new DeviceCommParams();
+            Params.commPort = port;
+            Params.sdi12Address = "0";
+            Params.commBaudrate = 9600;
+            Params.commDatabits = 8;
+            Params.commParity = Parity.None;
+            Params.commStopbits = StopBits.One;
+            Params.commTimeout = 100;
+            Params.commRetryCount = 3;
+            Do(() => Choose.SelectedIndex = (int)type);
+            Screen = Get(() => (MyUserControl)Find<Panel>(Main, "panelSensor").Controls[0]);
+            Click("buttonStartComm");
+        }
+
+        public void Click(string name)
+        {
+            Do(() => Find<Button>(Screen, name).PerformClick());
+        }
+
+        public string Text(string name)
+        {
+            return Get(() => Find<Control>(Screen, name).Text);
+        }
+
+        public void SetText(string name, string value)
+        {
+            Do(() => Find<Control>(Screen, name).Text = value);
+        }
+
+        /// <summary>Types a value and clicks a button in one step, as a user does with the box focused
+        /// (the screens leave a focused box alone when a polled reply comes in).</summary>
+        public void Enter(string box, string value, string button)
+        {
+            Do(() =>
+            {
+                Find<Control>(Screen, box).Text = value;
+                Find<Button>(Screen, button).PerformClick();
+            });
+        }
+
+        public void Show(string name)
+        {
+            Do(() => Find<Control>(Screen, name).Visible = true);
+        }
+
+        public ComboBox Combo(string name)
+        {
+            return Get(() => Find<ComboBox>(Screen, name));
+        }
+
+        /// <summary>Waits until the log shows the text, e.g. a request that a button sent.</summary>
+        public bool Sent(string text)
+        {
+            return WaitFor(() => Find<RichTextBox>(Main, "richTextBoxCmdLine").Text.Contains(text));
+        }
+
+        public override void Dispose()
+        {
+            Do(() => ((ICommController)Screen).Stop());
+            // The worker finishes the request in progress before it closes the port.
+            Thread.Sleep(2500);
+            base.Dispose();
+            standIn.Dispose();
+        }
+    }
+}
