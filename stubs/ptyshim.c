@@ -1,11 +1,14 @@
 /* Stand-in support for the sensor stand-in (not part of the program): Mono's SerialPort.Open sets
  * the modem lines, which a pseudo-terminal refuses with ENOTTY. Loaded with LD_PRELOAD, this wraps
- * ioctl so that those modem-line requests succeed on a pseudo-terminal (TIOCMGET reports no lines). */
+ * ioctl so that those modem-line requests succeed on a pseudo-terminal (TIOCMGET reports no lines).
+ * A serial port holds no input from before it was opened, so setting the lines at open also drops
+ * what the stand-in wrote while the port was closed. */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <errno.h>
 #include <stdarg.h>
 #include <sys/ioctl.h>
+#include <termios.h>
 
 int ioctl(int fd, unsigned long request, ...)
 {
@@ -24,6 +27,8 @@ int ioctl(int fd, unsigned long request, ...)
         (request == TIOCMGET || request == TIOCMSET || request == TIOCMBIS || request == TIOCMBIC)) {
         if (request == TIOCMGET && arg)
             *(int *)arg = 0;
+        if (request != TIOCMGET)
+            tcflush(fd, TCIFLUSH);
         errno = 0;
         return 0;
     }

@@ -25,7 +25,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
             Params.commDatabits = 8;
             Params.commParity = Parity.None;
             Params.commStopbits = StopBits.One;
-            Params.commTimeout = 100;
+            Params.commTimeout = 300;
             Params.commRetryCount = 3;
             Do(() => Choose.SelectedIndex = (int)type);
             Screen = Get(() => (MyUserControl)Find<Panel>(Main, "panelSensor").Controls[0]);

@@ -75,6 +75,30 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI
 
         private void ToolStripButtonSaveFile_Click(object sender, EventArgs e)
         {
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            saveFileDialog.Filter = "Log files (*.log)|*.log|Text files (*.txt)|*.txt|All files (*.*)|*.*";
+            if (saveFileDialog.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            strFileLocation = saveFileDialog.FileName;
+            try
+            {
+                myFileWriter = new System.IO.StreamWriter(strFileLocation);
+                myFileWriter.Write(richTextBoxCmdLine.Text);
+            }
+            catch (Exception)
+            {
+                MessageBox.Show(Properties.ResourcesMTSeries.VALIDATE_FILEPATH_ERROR);
+            }
+            finally
+            {
+                if (myFileWriter != null)
+                {
+                    myFileWriter.Close();
+                    myFileWriter = null;
+                }
+            }
         }
 
         private void ToolStripButtonAutoScroll_Click(object sender, EventArgs e)
