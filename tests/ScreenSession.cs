@@ -58,9 +58,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
             });
         }
 
-        public void Show(string name)
+        /// <summary>The screens hide their factory controls on load; the factory jobs show them first.</summary>
+        public void ShowFactoryControls(params string[] names)
         {
-            Do(() => Find<Control>(Screen, name).Visible = true);
+            foreach (string name in names)
+                Do(() => Find<Control>(Screen, name).Visible = true);
         }
 
         public ComboBox Combo(string name)

@@ -1,0 +1,205 @@
+using System.Threading;
+using System.Windows.Forms;
+using Com.DrasaRen.SensorOneSetSDI12.Properties;
+using Xunit;
+
+namespace Com.DrasaRen.SensorOneSetSDI12.Tests
+{
+    /// <summary>
+    /// The jobs that the sensor screens share (start and stop, refresh, device info, serial
+    /// number, address, temperature unit and offset, temperature sensor, sensor type, sensor
+    /// info, unlock), each run through one screen's own code against its stand-in.
+    /// </summary>
+    public abstract class SensorScreenTests
+    {
+        // Every data model numbers Fahrenheit and "ADI enabled" as 1.
+        protected const int TempUnitF = 1;
+        protected const int AdiEnable = 1;
+        protected readonly ScreenSession s;
+
+        protected SensorScreenTests(ScreenSession session)
+        {
+            s = session;
+        }
+
+        /// <summary>
+        /// Sets calibration points ("LAD0:CALIBLAD0" = control suffix and command key) in turn from
+        /// the current reading (-1, the stand-in then keeps its raw reading 1230) and from a typed
+        /// value, then reads them all back with the first point's Get.
+        /// </summary>
+        protected void CalibrationPointsRoundTrip(params string[] points)
+        {
+            string[] expected = new string[points.Length];
+            for (int i = 0; i < points.Length; i++)
+            {
+                string[] p = points[i].Split(':');
+                if (i % 2 == 0)
+                {
+                    s.Click("buttonSetCalib" + p[0]);
+                    Assert.True(s.Sent("XW_" + p[1] + "_-1!"), s.Log);
+                    expected[i] = "1230";
+                }
+                else
+                {
+                    expected[i] = (100 + i).ToString();
+                    s.Enter("textBoxCalib" + p[0], expected[i], "buttonSetCalib" + p[0] + "DirectValue");
+                    Assert.True(s.Sent("XW_" + p[1] + "_" + expected[i] + "!"), s.Log);
+                }
+            }
+            foreach (string point in points)
+                s.SetText("textBoxCalib" + point.Split(':')[0], "");
+            s.Click("buttonGetCalib" + points[0].Split(':')[0]);
+            Assert.True(s.WaitFor(() => s.Text("textBoxRawAD") == "1230"
+                && System.Array.TrueForAll(points, p => s.Text("textBoxCalib" + p.Split(':')[0]) == expected[System.Array.IndexOf(points, p)])), s.Log);
+        }
+
+        /// <summary>The measured value box that start fills, and the value the stand-in gives it.</summary>
+        protected abstract string MeasurementBox { get; }
+        protected abstract string MeasurementValue { get; }
+        protected virtual string OffsetBox { get { return "textBoxTOffset"; } }
+        protected virtual string GetOffsetButton { get { return "buttonGetTOffset"; } }
+        protected virtual string SetOffsetButton { get { return "buttonSetTOffset"; } }
+        protected virtual string SetSensorInfoButton { get { return "buttonSetSensorInfo"; } }
+
+        [Fact]
+        public void StartFillsTheBoxesFromTheSensorAndStopEndsPolling()
+        {
+            Assert.True(s.WaitFor(() => s.Text("textBoxDeviceInfo") != "" && s.Text("textBoxAddress") == "0"
+                && s.Text("textBoxSN") != "" && s.Text(OffsetBox) != "" && s.Combo("comboBoxTempUnit").SelectedIndex >= 0
+                && s.Text(MeasurementBox) == MeasurementValue));
+            Assert.Contains(s.Params.commPort, s.Text("textBoxCommParams"));
+
+            s.Click("buttonStopComm");
+            Thread.Sleep(2500);
+            string log = s.Log;
+            Thread.Sleep(1500);
+            Assert.Equal(log, s.Log);
+            s.Click("buttonStartComm");
+            Assert.True(s.WaitFor(() => !s.Get(() => UiSession.Find<Button>(s.Screen, "buttonStartComm").Enabled)), s.Log);
+        }
+
+        [Fact]
+        public void RefreshAllReadsTheSettingsAgain()
+        {
+            s.SetText("textBoxSN", "");
+            s.Enter(OffsetBox, "", "buttonRefreshAllParams");
+            Assert.True(s.WaitFor(() => s.Text("textBoxSN") != "" && s.Text(OffsetBox) != ""), s.Log);
+        }
+
+        [Fact]
+        public void GetDeviceInfoShowsTheIdentification()
+        {
+            s.Enter("textBoxDeviceInfo", "", "buttonGetDeviceInfo");
+            Assert.True(s.WaitFor(() => s.Text("textBoxDeviceInfo") != ""), s.Log);
+        }
+
+        [Fact]
+        public void SerialNumberSetThenGet()
+        {
+            s.Enter("textBoxSN", "87654321", "buttonSetSN");
+            Assert.True(s.Sent("XW_SN_87654321!"), s.Log);
+            s.Enter("textBoxSN", "", "buttonGetSN");
+            Assert.True(s.WaitFor(() => s.Text("textBoxSN").Trim() == "87654321"), s.Log);
+        }
+
+        [Fact]
+        public void AddressSetThenGetAndBack()
+        {
+            s.Enter("textBoxAddress", "3", "buttonSetAddress");
+            Assert.True(s.WaitFor(() => s.Text("textBoxCommParams").StartsWith("Address: 3")), s.Log);
+            s.Enter("textBoxAddress", "", "buttonGetAddress");
+            Assert.True(s.WaitFor(() => s.Text("textBoxAddress") == "3"), s.Log);
+            s.Click("buttonGetSN");
+            Assert.True(s.Sent("3XR_SN!"), s.Log);
+            s.Enter("textBoxAddress", "0", "buttonSetAddress");
+            Assert.True(s.WaitFor(() => s.Text("textBoxCommParams").StartsWith("Address: 0")), s.Log);
+        }
+
+        [Fact]
+        public void TemperatureUnitSetThenGet()
+        {
+            s.Do(() => s.Combo("comboBoxTempUnit").SelectedValue = TempUnitF);
+            s.Click("buttonSetTempUnit");
+            Assert.True(s.Sent("XW_TUNIT_F!"), s.Log);
+            s.Do(() => s.Combo("comboBoxTempUnit").SelectedIndex = -1);
+            s.Click("buttonGetTempUnit");
+            Assert.True(s.WaitFor(() => s.Combo("comboBoxTempUnit").SelectedIndex == TempUnitF), s.Log);
+        }
+
+        [Fact]
+        public void TemperatureOffsetSetThenGet()
+        {
+            s.Enter(OffsetBox, "1.5", SetOffsetButton);
+            Assert.True(s.Sent("XW_TOFFSET_1.5!"), s.Log);
+            s.Enter(OffsetBox, "", GetOffsetButton);
+            Assert.True(s.WaitFor(() => s.Text(OffsetBox) == "1.5"), s.Log);
+        }
+
+        [Fact]
+        public void TemperatureOffsetOutOfRangeIsRefusedAndNotSent()
+        {
+            s.Enter(OffsetBox, "20", SetOffsetButton);
+            Assert.True(s.MessageShown(ResourcesMTSeries.VALIDATE_TEMPOFFSET_RANGE1));
+            Thread.Sleep(1500);
+            Assert.DoesNotContain("XW_TOFFSET_20", s.Log);
+        }
+
+        [Fact]
+        public void TemperatureSensorAndSensorTypeSetThenGet()
+        {
+            s.Do(() => s.Combo("comboBoxTempSensor").SelectedIndex = 0);
+            s.Click("buttonSetTempSensor");
+            Assert.True(s.Sent("XW_TSENSOR_0!"), s.Log);
+            s.Do(() => s.Combo("comboBoxTempSensor").SelectedIndex = -1);
+            s.Click("buttonGetTempSensor");
+            Assert.True(s.WaitFor(() => s.Combo("comboBoxTempSensor").SelectedIndex == 0), s.Log);
+
+            s.Do(() => s.Combo("comboBoxSensorType").SelectedIndex = 0);
+            s.Click("buttonSetSensorType");
+            Assert.True(s.Sent("XW_SENSORTYPE_0!"), s.Log);
+            s.Do(() => s.Combo("comboBoxSensorType").SelectedIndex = -1);
+            s.Click("buttonGetSensorType");
+            Assert.True(s.WaitFor(() => s.Combo("comboBoxSensorType").SelectedIndex == 0), s.Log);
+        }
+
+        [Fact]
+        public void SensorInfoFilledFromTheIdentificationIsSetAndReadBack()
+        {
+            Assert.True(s.WaitFor(() => s.Text("textBoxSensorVersion") != ""), s.Log);
+            s.Click("buttonFillModInfo");
+            string info = s.Text("textBoxSensorInfo");
+            Assert.Equal(32, info.Length);
+            s.Click(SetSensorInfoButton);
+            Assert.True(s.Sent("XW_SENSORINFO_" + info + "!"), s.Log);
+            s.SetText("textBoxSensorInfo", "");
+            Assert.True(s.WaitFor(() => s.Text("textBoxSensorInfo") == info), s.Log);
+        }
+
+        [Fact]
+        public void UnlockIsAcceptedAndRefreshes()
+        {
+            s.Click("buttonUnlock");
+            Assert.True(s.Sent("0XSPwDdBg!"), s.Log);
+            Assert.True(s.WaitFor(() => s.Text("textBoxCurrentStatus").Contains("设置解锁成功")), s.Log);
+        }
+    }
+
+    /// <summary>The shared jobs of the screens that also set ADI.</summary>
+    public abstract class AdiSensorScreenTests : SensorScreenTests
+    {
+        protected AdiSensorScreenTests(ScreenSession session) : base(session)
+        {
+        }
+
+        [Fact]
+        public void ADIEnableSetThenGet()
+        {
+            s.Do(() => s.Combo("comboBoxADI").SelectedValue = AdiEnable);
+            s.Click("buttonSetADIEN");
+            Assert.True(s.Sent("XW_ADIEN_1!"), s.Log);
+            s.Do(() => s.Combo("comboBoxADI").SelectedIndex = -1);
+            s.Click("buttonGetADIEN");
+            Assert.True(s.WaitFor(() => (int)s.Get(() => s.Combo("comboBoxADI").SelectedValue ?? -1) == AdiEnable), s.Log);
+        }
+    }
+}
