@@ -89,15 +89,44 @@ namespace SensorStandIn
             return null;
         }
 
-        /// <summary>Signed values in SDI-12 data form, the temperature following the offset set.</summary>
+        /// <summary>
+        /// Signed values in SDI-12 data form, in the order that the model's screen reads them; the
+        /// temperature and the offset values follow what was set.
+        /// </summary>
         string Measure()
         {
-            double offset;
-            double.TryParse(values["TOFFSET"], NumberStyles.Float, CultureInfo.InvariantCulture, out offset);
-            double t = 21.5 + offset;
+            double t = 21.5 + Number("TOFFSET");
             if (values["TUNIT"] == "F")
                 t = t * 9 / 5 + 32;
-            return "+0.668" + "+350.5" + (t < 0 ? "-" : "+") + Math.Abs(t).ToString("0.0", CultureInfo.InvariantCulture);
+            switch (model)
+            {
+                case "LWS10":
+                    return "+1234" + Signed(t) + "+1230" + "+45.2";
+                case "DigiTEMP":
+                    return Signed(t);
+                case "DigiGasCD":
+                    return "+415.0" + Signed(415 + Number("CO2OFFSET")) + "+21.5" + Signed(t)
+                        + "+45.0" + Signed(45 + Number("HUMIOFFSET")) + "+9.3" + "+9.3";
+                case "DigiGasOX":
+                    return "+209.5" + Signed(209.5 + Number("O2OFFSET")) + "+21.5" + Signed(t)
+                        + "+1013.2" + Signed(1013.2 + Number("BAROOFFSET")) + "+20.9" + "+20.9";
+                default:
+                    return "+0.668" + "+350.5" + Signed(t);
+            }
+        }
+
+        double Number(string key)
+        {
+            string v;
+            double d;
+            values.TryGetValue(key, out v);
+            double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out d);
+            return d;
+        }
+
+        static string Signed(double v)
+        {
+            return (v < 0 ? "-" : "+") + Math.Abs(v).ToString("0.0", CultureInfo.InvariantCulture);
         }
 
         string CalibAndRaw()
