@@ -18,7 +18,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         }
 
         protected override string MeasurementBox { get { return "textBoxMsvAmbientLight"; } }
-        protected override string MeasurementValue { get { return "+350.5"; } }
+        protected override string MeasurementPattern { get { return @"^\+350\.5$"; } }
 
         [Fact]
         public void LightCalibrationPointsSetThenGet()

@@ -18,7 +18,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         }
 
         protected override string MeasurementBox { get { return "textBoxMsvMoisture"; } }
-        protected override string MeasurementValue { get { return "+45.2"; } }
+        protected override string MeasurementPattern { get { return @"^\+45\.2$"; } }
 
         [Fact]
         public void MoistureCalibrationPointsSetThenGet()

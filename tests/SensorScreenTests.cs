@@ -53,9 +53,9 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
                 && System.Array.TrueForAll(points, p => s.Text("textBoxCalib" + p.Split(':')[0]) == expected[System.Array.IndexOf(points, p)])), s.Log);
         }
 
-        /// <summary>The measured value box that start fills, and the value the stand-in gives it.</summary>
+        /// <summary>The measured value box that start fills, and the pattern of the stand-in's value there.</summary>
         protected abstract string MeasurementBox { get; }
-        protected abstract string MeasurementValue { get; }
+        protected abstract string MeasurementPattern { get; }
         protected virtual string OffsetBox { get { return "textBoxTOffset"; } }
         protected virtual string GetOffsetButton { get { return "buttonGetTOffset"; } }
         protected virtual string SetOffsetButton { get { return "buttonSetTOffset"; } }
@@ -66,7 +66,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         {
             Assert.True(s.WaitFor(() => s.Text("textBoxDeviceInfo") != "" && s.Text("textBoxAddress") == "0"
                 && s.Text("textBoxSN") != "" && s.Text(OffsetBox) != "" && s.Combo("comboBoxTempUnit").SelectedIndex >= 0
-                && s.Text(MeasurementBox) == MeasurementValue));
+                && System.Text.RegularExpressions.Regex.IsMatch(s.Text(MeasurementBox), MeasurementPattern)));
             Assert.Contains(s.Params.commPort, s.Text("textBoxCommParams"));
 
             s.Click("buttonStopComm");

@@ -71,7 +71,7 @@ namespace SensorStandIn
             if (cmd == "R9" || cmd == "R0" || cmd == "R6")
                 return a + Measure();
             if (cmd == "XR_MSV")
-                return a + " " + CalibAndRaw();
+                return a + Msv();
             if (cmd.StartsWith("XR_"))
             {
                 string key = cmd.Substring(3);
@@ -95,9 +95,7 @@ namespace SensorStandIn
         /// </summary>
         string Measure()
         {
-            double t = 21.5 + Number("TOFFSET");
-            if (values["TUNIT"] == "F")
-                t = t * 9 / 5 + 32;
+            double t = Temperature();
             switch (model)
             {
                 case "LWS10":
@@ -115,6 +113,12 @@ namespace SensorStandIn
             }
         }
 
+        double Temperature()
+        {
+            double t = 21.5 + Number("TOFFSET");
+            return values["TUNIT"] == "F" ? t * 9 / 5 + 32 : t;
+        }
+
         double Number(string key)
         {
             string v;
@@ -129,14 +133,18 @@ namespace SensorStandIn
             return (v < 0 ? "-" : "+") + Math.Abs(v).ToString("0.0", CultureInfo.InvariantCulture);
         }
 
-        string CalibAndRaw()
+        /// <summary>XR_MSV: DigiTEMP's two temperature sensors, or the calibration points and raw readings.</summary>
+        string Msv()
         {
+            if (model == "DigiTEMP")
+                return "Temp=" + Temperature().ToString("0.0", CultureInfo.InvariantCulture)
+                    + " TempNTC=" + (Temperature() - 0.1).ToString("0.0", CultureInfo.InvariantCulture);
             List<string> fields = new List<string>();
             foreach (KeyValuePair<string, string> c in calibNames)
                 fields.Add(c.Value + "=" + values[c.Key]);
             fields.Add(rawPrefix + "RawAD=1234");
             fields.Add(rawPrefix + "RawADc=" + RawADc);
-            return string.Join(" ", fields);
+            return " " + string.Join(" ", fields);
         }
     }
 

@@ -169,6 +169,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiTEMP
             // reported before the other values arrive.
             this.GetID(); // 设备型号检查
             this.GetMSV(); // 读传感器值
+            this.Get0XGMA(); // 读取测量值
             this.GetTempCalib();
             this.GetTempUnit();
             this.GetAddress();
