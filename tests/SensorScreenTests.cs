@@ -22,6 +22,24 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
             s = session;
         }
 
+        /// <summary>Types a value, sends it with Set (key = the command's name), then reads it back with Get.</summary>
+        protected void SetThenGet(string box, string value, string setButton, string getButton, string key)
+        {
+            s.Enter(box, value, setButton);
+            Assert.True(s.Sent("XW_" + key + "_" + value + "!"), s.Log);
+            s.Enter(box, "", getButton);
+            Assert.True(s.WaitFor(() => s.Text(box) == value), s.Log);
+        }
+
+        /// <summary>A value out of range shows its message and sends nothing.</summary>
+        protected void Refused(string box, string value, string setButton, string key, string message)
+        {
+            s.Enter(box, value, setButton);
+            Assert.True(s.MessageShown(message), message);
+            Thread.Sleep(1500);
+            Assert.DoesNotContain("XW_" + key + "_" + value, s.Log);
+        }
+
         /// <summary>
         /// Sets calibration points ("LAD0:CALIBLAD0" = control suffix and command key) in turn from
         /// the current reading (-1, the stand-in then keeps its raw reading 1230) and from a typed
@@ -129,19 +147,13 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         [Fact]
         public void TemperatureOffsetSetThenGet()
         {
-            s.Enter(OffsetBox, "1.5", SetOffsetButton);
-            Assert.True(s.Sent("XW_TOFFSET_1.5!"), s.Log);
-            s.Enter(OffsetBox, "", GetOffsetButton);
-            Assert.True(s.WaitFor(() => s.Text(OffsetBox) == "1.5"), s.Log);
+            SetThenGet(OffsetBox, "1.5", SetOffsetButton, GetOffsetButton, "TOFFSET");
         }
 
         [Fact]
         public void TemperatureOffsetOutOfRangeIsRefusedAndNotSent()
         {
-            s.Enter(OffsetBox, "20", SetOffsetButton);
-            Assert.True(s.MessageShown(ResourcesMTSeries.VALIDATE_TEMPOFFSET_RANGE1));
-            Thread.Sleep(1500);
-            Assert.DoesNotContain("XW_TOFFSET_20", s.Log);
+            Refused(OffsetBox, "20", SetOffsetButton, "TOFFSET", ResourcesMTSeries.VALIDATE_TEMPOFFSET_RANGE1);
         }
 
         [Fact]

@@ -59,7 +59,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI
             this.panelSensor.AutoScroll = true;
             this.panelSensor.Location = new System.Drawing.Point(12, 42);
             this.panelSensor.Name = "panelSensor";
-            this.panelSensor.Size = new System.Drawing.Size(976, 690);
+            this.panelSensor.Size = new System.Drawing.Size(1016, 690);
             this.panelSensor.TabIndex = 2;
             // 
             // ucCommandLine
@@ -68,13 +68,13 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI
             | System.Windows.Forms.AnchorStyles.Right)));
             this.ucCommandLine.Location = new System.Drawing.Point(12, 738);
             this.ucCommandLine.Name = "ucCommandLine";
-            this.ucCommandLine.Size = new System.Drawing.Size(976, 180);
+            this.ucCommandLine.Size = new System.Drawing.Size(1016, 180);
             this.ucCommandLine.TabIndex = 3;
             // 
             // FormMain
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(1000, 930);
+            this.ClientSize = new System.Drawing.Size(1040, 930);
             this.Controls.Add(this.labelSensorType);
             this.Controls.Add(this.comboBoxSensorType);
             this.Controls.Add(this.panelSensor);

@@ -35,6 +35,12 @@ namespace SensorStandIn
                 case "ALS20": Calib("L", "CALIBLAD0", "CalibAd0", "CALIBLAD1", "CalibAd1", "CALIBLVL0", "CalibValue0", "CALIBLVL1", "CalibValue1"); break;
                 case "PYR20": Calib("P", "CALIBPAD0", "CalibAd0", "CALIBPAD1", "CalibAd1", "CALIBPVL0", "CalibValue0", "CALIBPVL1", "CalibValue1"); break;
                 case "LWS10": Calib("M", "CALIBM0", "Calib0", "CALIBM1", "Calib1"); break;
+                case "DigiGasCD":
+                    values["CO2OFFSET"] = "0";
+                    values["HUMIOFFSET"] = "0.0";
+                    values["WUT"] = "60";
+                    values["AUTOCALIB"] = "1";
+                    break;
             }
             rawPrefix = model == "ALS20" ? "L" : model == "PYR20" ? "P" : "M";
         }
@@ -77,6 +83,18 @@ namespace SensorStandIn
                 string key = cmd.Substring(3);
                 string v;
                 return values.TryGetValue(key, out v) ? a + key + "=" + v : null;
+            }
+            // Forced calibration makes the calibrated CO2 read the reference; a reset clears it.
+            Match f = Regex.Match(cmd, @"^XW_(FORCECALIB|FORCECALIBEX)_(.+)$");
+            if (f.Success && model == "DigiGasCD")
+            {
+                values["CO2OFFSET"] = (Number(f.Groups[2].Value, 415) - 415).ToString(CultureInfo.InvariantCulture);
+                return a + f.Groups[1].Value + "=" + f.Groups[2].Value;
+            }
+            if ((cmd == "XW_RESETCALIB" || cmd == "XW_RESETCALIBEX") && model == "DigiGasCD")
+            {
+                values["CO2OFFSET"] = "0";
+                return a + cmd.Substring(3) + "=OK";
             }
             Match w = Regex.Match(cmd, @"^XW_([A-Z0-9]+)_(.+)$");
             if (w.Success && values.ContainsKey(w.Groups[1].Value))
@@ -122,10 +140,14 @@ namespace SensorStandIn
         double Number(string key)
         {
             string v;
-            double d;
             values.TryGetValue(key, out v);
-            double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out d);
-            return d;
+            return Number(v, 0);
+        }
+
+        static double Number(string text, double otherwise)
+        {
+            double d;
+            return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : otherwise;
         }
 
         static string Signed(double v)

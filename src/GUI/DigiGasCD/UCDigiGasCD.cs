@@ -974,7 +974,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasCD
             switch (sensorTypeCode)
             {
                 case ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_DigiGasCD:
-                    modelVer = "DigiGasCD ";
+                    modelVer = "DGGCD ";
                     break;
             }
 
@@ -1434,13 +1434,13 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasCD
                 // Same -10..10 limit and the same message keys as the temperature offset.
                 if (val > 10 || val < -10)
                 {
-                    MessageBox.Show(ResourcesMTSeries.ResourceManager.GetString("VALIDATE_TEMPOFFSET_RANGE1"));
+                    MessageBox.Show(ResourcesMTSeries.ResourceManager.GetString("VALIDATE_HUMIOFFSET_RANGE1"));
                     return;
                 }
             }
             catch (Exception)
             {
-                MessageBox.Show(ResourcesMTSeries.ResourceManager.GetString("VALIDATE_TEMPOFFSET_ERROR1"));
+                MessageBox.Show(ResourcesMTSeries.ResourceManager.GetString("VALIDATE_HUMIOFFSET_ERROR1"));
                 return;
             }
             CommRequest request = new CommRequest();
