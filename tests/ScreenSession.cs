@@ -14,6 +14,8 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
     {
         readonly StandIn standIn;
         public readonly MyUserControl Screen;
+        /// <summary>Every text the status box has shown, since polled replies overwrite it at once.</summary>
+        readonly System.Collections.Generic.List<string> statusHistory = new System.Collections.Generic.List<string>();
 
         protected ScreenSession(ENUM_SENSOR_TYPECODE type, string model, string port)
         {
@@ -29,6 +31,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
             Params.commRetryCount = 3;
             Do(() => Choose.SelectedIndex = (int)type);
             Screen = Get(() => (MyUserControl)Find<Panel>(Main, "panelSensor").Controls[0]);
+            Do(() =>
+            {
+                Control status = Find<Control>(Screen, "textBoxCurrentStatus");
+                status.TextChanged += delegate { lock (statusHistory) statusHistory.Add(status.Text); };
+            });
             Click("buttonStartComm");
         }
 
@@ -68,6 +75,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         public ComboBox Combo(string name)
         {
             return Get(() => Find<ComboBox>(Screen, name));
+        }
+
+        public bool StatusShown(string text)
+        {
+            return WaitFor(() => { lock (statusHistory) return statusHistory.Exists(t => t.Contains(text)); });
         }
 
         /// <summary>Waits until the log shows the text, e.g. a request that a button sent.</summary>

@@ -195,6 +195,15 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to DigiGas OX Oxygen Sensor.
+        /// </summary>
+        internal static string INFO_TITLE_DIGIGAS_OX {
+            get {
+                return ResourceManager.GetString("INFO_TITLE_DIGIGAS_OX", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to DigiTEMP Temperature Sensor.
         /// </summary>
         internal static string INFO_TITLE_DigiTEMP {

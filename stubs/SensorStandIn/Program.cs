@@ -41,6 +41,11 @@ namespace SensorStandIn
                     values["WUT"] = "60";
                     values["AUTOCALIB"] = "1";
                     break;
+                case "DigiGasOX":
+                    values["O2OFFSET"] = "0.0";
+                    values["BAROOFFSET"] = "0.0";
+                    values["WUT"] = "60";
+                    break;
             }
             rawPrefix = model == "ALS20" ? "L" : model == "PYR20" ? "P" : "M";
         }

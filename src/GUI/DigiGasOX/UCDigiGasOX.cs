@@ -153,7 +153,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasOX
             switch (sensorTypeCode)
             {
                 case ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_DigiGasOX:
-                    title = Resources.INFO_TITLE_DIGIGAS_CD;
+                    title = Resources.INFO_TITLE_DIGIGAS_OX;
                     break;
                 default:
                     break;
