@@ -22,6 +22,12 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         protected override string MeasurementPattern { get { return @"^\+209\.5$"; } }
 
         [Fact]
+        public void TheScreenShowsItsOwnTitle()
+        {
+            Assert.Equal(Resources.INFO_TITLE_DIGIGAS_OX, s.Text("labelSensorType"));
+        }
+
+        [Fact]
         public void O2OffsetSetThenGet()
         {
             SetThenGet("textBoxO2Offset", "1.5", "buttonSetO2Offset", "buttonGetO2Offset", "O2OFFSET");

@@ -11,7 +11,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         }
     }
 
-    public class DigiTEMPScreenTests : SensorScreenTests, IClassFixture<DigiTEMPSession>
+    public class DigiTEMPScreenTests : SerialSensorScreenTests, IClassFixture<DigiTEMPSession>
     {
         public DigiTEMPScreenTests(DigiTEMPSession session) : base(session)
         {

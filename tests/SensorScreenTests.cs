@@ -26,7 +26,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         protected void SetThenGet(string box, string value, string setButton, string getButton, string key)
         {
             s.Enter(box, value, setButton);
-            Assert.True(s.Sent("XW_" + key + "_" + value + "!"), s.Log);
+            Assert.True(s.Sent(SetCommand(key, value)), s.Log);
             s.Enter(box, "", getButton);
             Assert.True(s.WaitFor(() => s.Text(box) == value), s.Log);
         }
@@ -37,7 +37,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
             s.Enter(box, value, setButton);
             Assert.True(s.MessageShown(message), message);
             Thread.Sleep(1500);
-            Assert.DoesNotContain("XW_" + key + "_" + value, s.Log);
+            Assert.DoesNotContain(SetCommand(key, value), s.Log);
         }
 
         /// <summary>
@@ -78,12 +78,19 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         protected virtual string GetOffsetButton { get { return "buttonGetTOffset"; } }
         protected virtual string SetOffsetButton { get { return "buttonSetTOffset"; } }
         protected virtual string SetSensorInfoButton { get { return "buttonSetSensorInfo"; } }
+        protected virtual string OffsetRangeMessage { get { return ResourcesMTSeries.VALIDATE_TEMPOFFSET_RANGE1; } }
+
+        /// <summary>The command text that a Set sends for a setting (key) and value.</summary>
+        protected virtual string SetCommand(string key, string value)
+        {
+            return "XW_" + key + "_" + value + "!";
+        }
 
         [Fact]
         public void StartFillsTheBoxesFromTheSensorAndStopEndsPolling()
         {
             Assert.True(s.WaitFor(() => s.Text("textBoxDeviceInfo") != "" && s.Text("textBoxAddress") == "0"
-                && s.Text("textBoxSN") != "" && s.Text(OffsetBox) != "" && s.Combo("comboBoxTempUnit").SelectedIndex >= 0
+                && s.Text(OffsetBox) != "" && s.Combo("comboBoxTempUnit").SelectedIndex >= 0
                 && System.Text.RegularExpressions.Regex.IsMatch(s.Text(MeasurementBox), MeasurementPattern)));
             Assert.Contains(s.Params.commPort, s.Text("textBoxCommParams"));
 
@@ -99,9 +106,9 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         [Fact]
         public void RefreshAllReadsTheSettingsAgain()
         {
-            s.SetText("textBoxSN", "");
+            s.SetText("textBoxAddress", "");
             s.Enter(OffsetBox, "", "buttonRefreshAllParams");
-            Assert.True(s.WaitFor(() => s.Text("textBoxSN") != "" && s.Text(OffsetBox) != ""), s.Log);
+            Assert.True(s.WaitFor(() => s.Text("textBoxAddress") != "" && s.Text(OffsetBox) != ""), s.Log);
         }
 
         [Fact]
@@ -112,23 +119,14 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         }
 
         [Fact]
-        public void SerialNumberSetThenGet()
-        {
-            s.Enter("textBoxSN", "87654321", "buttonSetSN");
-            Assert.True(s.Sent("XW_SN_87654321!"), s.Log);
-            s.Enter("textBoxSN", "", "buttonGetSN");
-            Assert.True(s.WaitFor(() => s.Text("textBoxSN").Trim() == "87654321"), s.Log);
-        }
-
-        [Fact]
         public void AddressSetThenGetAndBack()
         {
             s.Enter("textBoxAddress", "3", "buttonSetAddress");
             Assert.True(s.WaitFor(() => s.Text("textBoxCommParams").StartsWith("Address: 3")), s.Log);
             s.Enter("textBoxAddress", "", "buttonGetAddress");
             Assert.True(s.WaitFor(() => s.Text("textBoxAddress") == "3"), s.Log);
-            s.Click("buttonGetSN");
-            Assert.True(s.Sent("3XR_SN!"), s.Log);
+            s.Click("buttonGetDeviceInfo");
+            Assert.True(s.Sent("3I!"), s.Log);
             s.Enter("textBoxAddress", "0", "buttonSetAddress");
             Assert.True(s.WaitFor(() => s.Text("textBoxCommParams").StartsWith("Address: 0")), s.Log);
         }
@@ -138,7 +136,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         {
             s.Do(() => s.Combo("comboBoxTempUnit").SelectedValue = TempUnitF);
             s.Click("buttonSetTempUnit");
-            Assert.True(s.Sent("XW_TUNIT_F!"), s.Log);
+            Assert.True(s.Sent(SetCommand("TUNIT", "F")), s.Log);
             s.Do(() => s.Combo("comboBoxTempUnit").SelectedIndex = -1);
             s.Click("buttonGetTempUnit");
             Assert.True(s.WaitFor(() => s.Combo("comboBoxTempUnit").SelectedIndex == TempUnitF), s.Log);
@@ -153,7 +151,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         [Fact]
         public void TemperatureOffsetOutOfRangeIsRefusedAndNotSent()
         {
-            Refused(OffsetBox, "20", SetOffsetButton, "TOFFSET", ResourcesMTSeries.VALIDATE_TEMPOFFSET_RANGE1);
+            Refused(OffsetBox, "20", SetOffsetButton, "TOFFSET", OffsetRangeMessage);
         }
 
         [Fact]
@@ -161,14 +159,14 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         {
             s.Do(() => s.Combo("comboBoxTempSensor").SelectedIndex = 0);
             s.Click("buttonSetTempSensor");
-            Assert.True(s.Sent("XW_TSENSOR_0!"), s.Log);
+            Assert.True(s.Sent(SetCommand("TSENSOR", "0")), s.Log);
             s.Do(() => s.Combo("comboBoxTempSensor").SelectedIndex = -1);
             s.Click("buttonGetTempSensor");
             Assert.True(s.WaitFor(() => s.Combo("comboBoxTempSensor").SelectedIndex == 0), s.Log);
 
             s.Do(() => s.Combo("comboBoxSensorType").SelectedIndex = 0);
             s.Click("buttonSetSensorType");
-            Assert.True(s.Sent("XW_SENSORTYPE_0!"), s.Log);
+            Assert.True(s.Sent(SetCommand("SENSORTYPE", "0")), s.Log);
             s.Do(() => s.Combo("comboBoxSensorType").SelectedIndex = -1);
             s.Click("buttonGetSensorType");
             Assert.True(s.WaitFor(() => s.Combo("comboBoxSensorType").SelectedIndex == 0), s.Log);
@@ -182,7 +180,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
             string info = s.Text("textBoxSensorInfo");
             Assert.Equal(32, info.Length);
             s.Click(SetSensorInfoButton);
-            Assert.True(s.Sent("XW_SENSORINFO_" + info + "!"), s.Log);
+            Assert.True(s.Sent(SetCommand("SENSORINFO", info)), s.Log);
             s.SetText("textBoxSensorInfo", "");
             Assert.True(s.WaitFor(() => s.Text("textBoxSensorInfo") == info), s.Log);
         }
@@ -196,8 +194,25 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         }
     }
 
+    /// <summary>The shared jobs of the screens that also keep a serial number.</summary>
+    public abstract class SerialSensorScreenTests : SensorScreenTests
+    {
+        protected SerialSensorScreenTests(ScreenSession session) : base(session)
+        {
+        }
+
+        [Fact]
+        public void SerialNumberSetThenGet()
+        {
+            s.Enter("textBoxSN", "87654321", "buttonSetSN");
+            Assert.True(s.Sent(SetCommand("SN", "87654321")), s.Log);
+            s.Enter("textBoxSN", "", "buttonGetSN");
+            Assert.True(s.WaitFor(() => s.Text("textBoxSN").Trim() == "87654321"), s.Log);
+        }
+    }
+
     /// <summary>The shared jobs of the screens that also set ADI.</summary>
-    public abstract class AdiSensorScreenTests : SensorScreenTests
+    public abstract class AdiSensorScreenTests : SerialSensorScreenTests
     {
         protected AdiSensorScreenTests(ScreenSession session) : base(session)
         {
@@ -208,7 +223,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         {
             s.Do(() => s.Combo("comboBoxADI").SelectedValue = AdiEnable);
             s.Click("buttonSetADIEN");
-            Assert.True(s.Sent("XW_ADIEN_1!"), s.Log);
+            Assert.True(s.Sent(SetCommand("ADIEN", "1")), s.Log);
             s.Do(() => s.Combo("comboBoxADI").SelectedIndex = -1);
             s.Click("buttonGetADIEN");
             Assert.True(s.WaitFor(() => (int)s.Get(() => s.Combo("comboBoxADI").SelectedValue ?? -1) == AdiEnable), s.Log);

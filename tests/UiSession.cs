@@ -107,10 +107,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
             return true;
         }
 
+        /// <summary>Waits until a message box with the text has been shown.</summary>
         public bool MessageShown(string text)
         {
-            lock (Messages)
-                return Messages.Exists(m => m.Contains(text));
+            return WaitFor(() => { lock (Messages) return Messages.Exists(m => m.Contains(text)); });
         }
 
         public string Log

@@ -48,6 +48,14 @@ namespace SensorStandIn
                     break;
             }
             rawPrefix = model == "ALS20" ? "L" : model == "PYR20" ? "P" : "M";
+            // The MT series and SlabSense keep their settings under the short X command names.
+            foreach (string key in new[] { "ST", "TS", "MC", "Coff", "Air", "Water", "1ds", "7ds" })
+                values[key] = "0";
+            values["ST"] = "2";
+            values["Coff"] = "2.0";
+            values["S"] = "100,200,300,400,500";
+            for (int n = 0; n < 4; n++)
+                values["C" + n] = "+1.0000000E+00,+0.0000000E+00,+0.0000000E+00,+0.0000000E+00";
         }
 
         void Calib(string prefix, params string[] pairs)
@@ -83,6 +91,9 @@ namespace SensorStandIn
                 return a + Measure();
             if (cmd == "XR_MSV")
                 return a + Msv();
+            string x = AnswerX(cmd);
+            if (x != null)
+                return a + x;
             if (cmd.StartsWith("XR_"))
             {
                 string key = cmd.Substring(3);
@@ -113,6 +124,55 @@ namespace SensorStandIn
         }
 
         /// <summary>
+        /// The short X commands of the MT series (and SlabSense): XG.. reads, XS.. writes, XC..
+        /// calibrates at the current reading (or at the value given), XSPI writes the identification.
+        /// </summary>
+        string AnswerX(string cmd)
+        {
+            Match m;
+            if (cmd == "XGMA")
+                return " Air=" + values["Air"] + " Water=" + values["Water"] + " RAd=1234 RAdC=" + RawADc
+                    + " Temp=" + Temperature().ToString("0.0", CultureInfo.InvariantCulture)
+                    + " TempNTC=" + (Temperature() - 0.1).ToString("0.0", CultureInfo.InvariantCulture);
+            if (cmd == "XGEA")
+                return " 1ds=" + values["1ds"] + " 7ds=" + values["7ds"] + " RAd=1234 RAdC=" + RawADc;
+            if (cmd == "XCM0" || cmd == "XCM1")
+                return (values[cmd == "XCM0" ? "Air" : "Water"] = RawADc);
+            if ((m = Regex.Match(cmd, @"^XCE([01])([+-]\d+)?$")).Success)
+                return (values[m.Groups[1].Value == "0" ? "1ds" : "7ds"] = m.Groups[2].Success ? int.Parse(m.Groups[2].Value).ToString() : RawADc);
+            if (cmd == "XGTU")
+                return "TempUnit: " + values["TUNIT"];
+            if (cmd == "XGTC")
+                return " CalibV=" + values["TOFFSET"];
+            if (cmd == "XGEC")
+                return " Coff=" + values["Coff"];
+            if (cmd == "XGST" || cmd == "XGTS" || cmd == "XGMC")
+                return cmd.Substring(2) + "=" + values[cmd.Substring(2)];
+            if (cmd == "XGCD")
+            {
+                string[] div = values["S"].Split(',');
+                return " S0=" + div[0] + " S1=" + div[1] + " S2=" + div[2] + " S3=" + div[3] + " S4=" + div[4];
+            }
+            if ((m = Regex.Match(cmd, @"^XGC([0-3])$")).Success)
+            {
+                string[] c = values["C" + m.Groups[1].Value].Split(',');
+                return " C0=" + c[0] + " C1=" + c[1] + " C2=" + c[2] + " C3=" + c[3];
+            }
+            if ((m = Regex.Match(cmd, @"^XSCD (\d+(,\d+){4})$")).Success)
+                return "SCD=" + (values["S"] = m.Groups[1].Value);
+            if ((m = Regex.Match(cmd, @"^XSC([0-3])([^,]+(,[^,]+){3})$")).Success)
+                return "SC" + m.Groups[1].Value + "=" + (values["C" + m.Groups[1].Value] = m.Groups[2].Value);
+            if ((m = Regex.Match(cmd, @"^XS(TU|TC|EC|ST|TS|MC)(.+)$")).Success)
+            {
+                string key = m.Groups[1].Value == "TU" ? "TUNIT" : m.Groups[1].Value == "TC" ? "TOFFSET" : m.Groups[1].Value == "EC" ? "Coff" : m.Groups[1].Value;
+                return key + "=" + (values[key] = m.Groups[2].Value);
+            }
+            if (cmd.StartsWith("XSPI") && cmd.Length > 4)
+                return "PI=" + (values["SENSORINFO"] = cmd.Substring(4));
+            return null;
+        }
+
+        /// <summary>
         /// Signed values in SDI-12 data form, in the order that the model's screen reads them; the
         /// temperature and the offset values follow what was set.
         /// </summary>
@@ -125,6 +185,19 @@ namespace SensorStandIn
                     return "+1234" + Signed(t) + "+1230" + "+45.2";
                 case "DigiTEMP":
                     return Signed(t);
+                case "MT10A":
+                case "MT20A":
+                    return "+25.31" + "+0.152" + Signed(t);
+                case "MT10B":
+                case "MT20B":
+                    return "+25.31" + Signed(t);
+                case "MT21A":
+                case "MT21B":
+                    return "+25.31" + Signed(t) + "+152.0";
+                case "MT22A":
+                    return "+1000" + Signed(t) + "+152.0";
+                case "MT22B":
+                    return "+1000" + Signed(t);
                 case "DigiGasCD":
                     return "+415.0" + Signed(415 + Number("CO2OFFSET")) + "+21.5" + Signed(t)
                         + "+45.0" + Signed(45 + Number("HUMIOFFSET")) + "+9.3" + "+9.3";

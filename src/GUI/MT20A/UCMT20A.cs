@@ -1696,6 +1696,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.MT20A
 
         private void GetCalibAir()
         {
+            Get0XGMA();
         }
 
         private void buttonSetCalibAir_Click(object sender, EventArgs e)
@@ -1723,6 +1724,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.MT20A
 
         private void GetCalibWater()
         {
+            Get0XGMA();
         }
 
         private void buttonSetCalibWater_Click(object sender, EventArgs e)
@@ -2011,7 +2013,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.MT20A
                     // For example 1.5 becomes "+1.5E+00", -0.25 becomes "-2.5E-01", and zero
                     // becomes "+0.0000000E+00".
                     string str_value = int_value.ToString("+#.#######E+00;-#.#######E+00;+0.0000000E+00");
-                    if (i == arrayEpCalibSeg.Length - 1) coff_value += str_value;
+                    if (i == arrayEpCalibSegCoff[segNum].Length - 1) coff_value += str_value;
                     else coff_value += str_value + ",";
                 }
                 r.sdi12CommandParams = coff_value;
