@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using Com.DrasaRen.SensorOneSetSDI12.Common;
 using Com.DrasaRen.SensorOneSetSDI12.GUI;
 using Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20;
+using Com.DrasaRen.SensorOneSetSDI12.GUI.DigiTHP;
 using Xunit;
 
 namespace Com.DrasaRen.SensorOneSetSDI12.Tests
@@ -18,6 +19,9 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
                 Assert.IsType<UCALS20>(screen);
                 ui.Do(() => screen.ShowSDI12CommLog("Request：  0I!"));
                 Assert.Contains("Request：  0I!", ui.Log);
+
+                ui.Do(() => ui.Choose.SelectedIndex = (int)ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_DigiTH);
+                Assert.IsType<UCDigiTHP>(ui.Get(() => UiSession.Find<Panel>(ui.Main, "panelSensor").Controls[0]));
 
                 // A type whose screen is still missing shows nothing in place of the previous one.
                 ui.Do(() => ui.Choose.SelectedIndex = (int)ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_SlabSense);

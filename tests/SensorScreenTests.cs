@@ -6,18 +6,17 @@ using Xunit;
 namespace Com.DrasaRen.SensorOneSetSDI12.Tests
 {
     /// <summary>
-    /// The jobs that the sensor screens share (start and stop, refresh, device info, serial
-    /// number, address, temperature unit and offset, temperature sensor, sensor type, sensor
-    /// info, unlock), each run through one screen's own code against its stand-in.
+    /// The jobs that every sensor screen has (start and stop, address, temperature unit, unlock),
+    /// each run through one screen's own code against its stand-in, and the steps of the others.
     /// </summary>
-    public abstract class SensorScreenTests
+    public abstract class ScreenJobTests
     {
         // Every data model numbers Fahrenheit and "ADI enabled" as 1.
         protected const int TempUnitF = 1;
         protected const int AdiEnable = 1;
         protected readonly ScreenSession s;
 
-        protected SensorScreenTests(ScreenSession session)
+        protected ScreenJobTests(ScreenSession session)
         {
             s = session;
         }
@@ -29,6 +28,24 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
             Assert.True(s.Sent(SetCommand(key, value)), s.Log);
             s.Enter(box, "", getButton);
             Assert.True(s.WaitFor(() => s.Text(box) == value), s.Log);
+        }
+
+        protected void SerialNumberRoundTrip()
+        {
+            s.Enter("textBoxSN", "87654321", "buttonSetSN");
+            Assert.True(s.Sent(SetCommand("SN", "87654321")), s.Log);
+            s.Enter("textBoxSN", "", "buttonGetSN");
+            Assert.True(s.WaitFor(() => s.Text("textBoxSN").Trim() == "87654321"), s.Log);
+        }
+
+        protected void AdiRoundTrip()
+        {
+            s.Do(() => s.Combo("comboBoxADI").SelectedValue = AdiEnable);
+            s.Click("buttonSetADIEN");
+            Assert.True(s.Sent(SetCommand("ADIEN", "1")), s.Log);
+            s.Do(() => s.Combo("comboBoxADI").SelectedIndex = -1);
+            s.Click("buttonGetADIEN");
+            Assert.True(s.WaitFor(() => (int)s.Get(() => s.Combo("comboBoxADI").SelectedValue ?? -1) == AdiEnable), s.Log);
         }
 
         /// <summary>A value out of range shows its message and sends nothing.</summary>
@@ -80,6 +97,9 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         protected virtual string SetSensorInfoButton { get { return "buttonSetSensorInfo"; } }
         protected virtual string OffsetRangeMessage { get { return ResourcesMTSeries.VALIDATE_TEMPOFFSET_RANGE1; } }
 
+        /// <summary>Boxes besides the address that start fills.</summary>
+        protected abstract string[] StartBoxes { get; }
+
         /// <summary>The command text that a Set sends for a setting (key) and value.</summary>
         protected virtual string SetCommand(string key, string value)
         {
@@ -89,8 +109,8 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         [Fact]
         public void StartFillsTheBoxesFromTheSensorAndStopEndsPolling()
         {
-            Assert.True(s.WaitFor(() => s.Text("textBoxDeviceInfo") != "" && s.Text("textBoxAddress") == "0"
-                && s.Text(OffsetBox) != "" && s.Combo("comboBoxTempUnit").SelectedIndex >= 0
+            Assert.True(s.WaitFor(() => s.Text("textBoxAddress") == "0" && s.Combo("comboBoxTempUnit").SelectedIndex >= 0
+                && System.Array.TrueForAll(StartBoxes, box => s.Text(box) != "")
                 && System.Text.RegularExpressions.Regex.IsMatch(s.Text(MeasurementBox), MeasurementPattern)));
             Assert.Contains(s.Params.commPort, s.Text("textBoxCommParams"));
 
@@ -102,6 +122,51 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
             s.Click("buttonStartComm");
             Assert.True(s.WaitFor(() => !s.Get(() => UiSession.Find<Button>(s.Screen, "buttonStartComm").Enabled)), s.Log);
         }
+
+        [Fact]
+        public void AddressSetThenGetAndBack()
+        {
+            s.Enter("textBoxAddress", "3", "buttonSetAddress");
+            Assert.True(s.WaitFor(() => s.Text("textBoxCommParams").StartsWith("Address: 3")), s.Log);
+            s.Enter("textBoxAddress", "", "buttonGetAddress");
+            Assert.True(s.WaitFor(() => s.Text("textBoxAddress") == "3"), s.Log);
+            s.Click("buttonGetTempUnit");
+            Assert.True(s.Sent("Request：  3X"), s.Log);
+            s.Enter("textBoxAddress", "0", "buttonSetAddress");
+            Assert.True(s.WaitFor(() => s.Text("textBoxCommParams").StartsWith("Address: 0")), s.Log);
+        }
+
+        [Fact]
+        public void TemperatureUnitSetThenGet()
+        {
+            s.Do(() => s.Combo("comboBoxTempUnit").SelectedValue = TempUnitF);
+            s.Click("buttonSetTempUnit");
+            Assert.True(s.Sent(SetCommand("TUNIT", "F")), s.Log);
+            s.Do(() => s.Combo("comboBoxTempUnit").SelectedIndex = -1);
+            s.Click("buttonGetTempUnit");
+            Assert.True(s.WaitFor(() => s.Combo("comboBoxTempUnit").SelectedIndex == TempUnitF), s.Log);
+        }
+
+        [Fact]
+        public void UnlockIsAccepted()
+        {
+            s.Click("buttonUnlock");
+            Assert.True(s.Sent("0XSPwDdBg!"), s.Log);
+            Assert.True(s.WaitFor(() => s.Text("textBoxCurrentStatus").Contains("设置解锁成功")), s.Log);
+        }
+    }
+
+    /// <summary>
+    /// The jobs of the screens that also read their device info, temperature offset, temperature
+    /// sensor and sensor type, and fill in their sensor info.
+    /// </summary>
+    public abstract class SensorScreenTests : ScreenJobTests
+    {
+        protected SensorScreenTests(ScreenSession session) : base(session)
+        {
+        }
+
+        protected override string[] StartBoxes { get { return new[] { "textBoxDeviceInfo", OffsetBox }; } }
 
         [Fact]
         public void RefreshAllReadsTheSettingsAgain()
@@ -116,30 +181,6 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         {
             s.Enter("textBoxDeviceInfo", "", "buttonGetDeviceInfo");
             Assert.True(s.WaitFor(() => s.Text("textBoxDeviceInfo") != ""), s.Log);
-        }
-
-        [Fact]
-        public void AddressSetThenGetAndBack()
-        {
-            s.Enter("textBoxAddress", "3", "buttonSetAddress");
-            Assert.True(s.WaitFor(() => s.Text("textBoxCommParams").StartsWith("Address: 3")), s.Log);
-            s.Enter("textBoxAddress", "", "buttonGetAddress");
-            Assert.True(s.WaitFor(() => s.Text("textBoxAddress") == "3"), s.Log);
-            s.Click("buttonGetDeviceInfo");
-            Assert.True(s.Sent("3I!"), s.Log);
-            s.Enter("textBoxAddress", "0", "buttonSetAddress");
-            Assert.True(s.WaitFor(() => s.Text("textBoxCommParams").StartsWith("Address: 0")), s.Log);
-        }
-
-        [Fact]
-        public void TemperatureUnitSetThenGet()
-        {
-            s.Do(() => s.Combo("comboBoxTempUnit").SelectedValue = TempUnitF);
-            s.Click("buttonSetTempUnit");
-            Assert.True(s.Sent(SetCommand("TUNIT", "F")), s.Log);
-            s.Do(() => s.Combo("comboBoxTempUnit").SelectedIndex = -1);
-            s.Click("buttonGetTempUnit");
-            Assert.True(s.WaitFor(() => s.Combo("comboBoxTempUnit").SelectedIndex == TempUnitF), s.Log);
         }
 
         [Fact]
@@ -185,13 +226,6 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
             Assert.True(s.WaitFor(() => s.Text("textBoxSensorInfo") == info), s.Log);
         }
 
-        [Fact]
-        public void UnlockIsAcceptedAndRefreshes()
-        {
-            s.Click("buttonUnlock");
-            Assert.True(s.Sent("0XSPwDdBg!"), s.Log);
-            Assert.True(s.WaitFor(() => s.Text("textBoxCurrentStatus").Contains("设置解锁成功")), s.Log);
-        }
     }
 
     /// <summary>The shared jobs of the screens that also keep a serial number.</summary>
@@ -204,10 +238,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         [Fact]
         public void SerialNumberSetThenGet()
         {
-            s.Enter("textBoxSN", "87654321", "buttonSetSN");
-            Assert.True(s.Sent(SetCommand("SN", "87654321")), s.Log);
-            s.Enter("textBoxSN", "", "buttonGetSN");
-            Assert.True(s.WaitFor(() => s.Text("textBoxSN").Trim() == "87654321"), s.Log);
+            SerialNumberRoundTrip();
         }
     }
 
@@ -221,12 +252,8 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         [Fact]
         public void ADIEnableSetThenGet()
         {
-            s.Do(() => s.Combo("comboBoxADI").SelectedValue = AdiEnable);
-            s.Click("buttonSetADIEN");
-            Assert.True(s.Sent(SetCommand("ADIEN", "1")), s.Log);
-            s.Do(() => s.Combo("comboBoxADI").SelectedIndex = -1);
-            s.Click("buttonGetADIEN");
-            Assert.True(s.WaitFor(() => (int)s.Get(() => s.Combo("comboBoxADI").SelectedValue ?? -1) == AdiEnable), s.Log);
+            AdiRoundTrip();
         }
     }
 }
+

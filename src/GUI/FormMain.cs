@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Com.DrasaRen.SensorOneSetSDI12.Common;
 using Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20;
 using Com.DrasaRen.SensorOneSetSDI12.GUI.DigiTEMP;
+using Com.DrasaRen.SensorOneSetSDI12.GUI.DigiTHP;
 using Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasCD;
 using Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasOX;
 using Com.DrasaRen.SensorOneSetSDI12.GUI.LWS10;
@@ -64,6 +65,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI
                     break;
                 case ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_DigiGasOX:
                     screen = new UCDigiGasOX(typeCode);
+                    break;
+                case ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_DigiTH:
+                case ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_DigiTHP_GEN2:
+                    screen = new UCDigiTHP(typeCode);
                     break;
                 default:
                     break;

@@ -204,6 +204,24 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to DigiTH Temperature and Humidity Sensor.
+        /// </summary>
+        internal static string INFO_TITLE_DigiTH {
+            get {
+                return ResourceManager.GetString("INFO_TITLE_DigiTH", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to DigiTHP Gen2 Temperature, Humidity and Pressure Sensor.
+        /// </summary>
+        internal static string INFO_TITLE_DigiTHP_GEN2 {
+            get {
+                return ResourceManager.GetString("INFO_TITLE_DigiTHP_GEN2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to DigiTEMP Temperature Sensor.
         /// </summary>
         internal static string INFO_TITLE_DigiTEMP {

@@ -185,6 +185,8 @@ namespace SensorStandIn
                     return "+1234" + Signed(t) + "+1230" + "+45.2";
                 case "DigiTEMP":
                     return Signed(t);
+                case "DigiTHP":
+                    return Signed(t) + "+45.0" + "+1013.2";
                 case "MT10A":
                 case "MT20A":
                     return "+25.31" + "+0.152" + Signed(t);
