@@ -41,7 +41,29 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
 
         public void Click(string name)
         {
-            Do(() => Find<Button>(Screen, name).PerformClick());
+            Act(() => Find<Button>(Screen, name).PerformClick());
+        }
+
+        /// <summary>
+        /// Runs a user action on the UI thread once no message box is open: while one is, the
+        /// screen is disabled and a click does nothing.
+        /// </summary>
+        void Act(System.Action action)
+        {
+            for (int i = 0; i < 300; i++)
+            {
+                if (Get(() =>
+                {
+                    foreach (Form form in Application.OpenForms)
+                        if (form.GetType().Name == "MessageBoxForm")
+                            return false;
+                    action();
+                    return true;
+                }))
+                    return;
+                Thread.Sleep(100);
+            }
+            Xunit.Assert.True(false, "a message box stayed open");
         }
 
         public string Text(string name)
@@ -58,7 +80,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         /// (the screens leave a focused box alone when a polled reply comes in).</summary>
         public void Enter(string box, string value, string button)
         {
-            Do(() =>
+            Act(() =>
             {
                 Find<Control>(Screen, box).Text = value;
                 Find<Button>(Screen, button).PerformClick();
