@@ -1431,7 +1431,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasCD
             {
                 paramStr = this.textBoxHumiOffset.Text.Trim();
                 float val = float.Parse(paramStr);
-                // Same -10..10 limit and the same message keys as the temperature offset.
+                // Same -10..10 limit as the temperature offset, with the humidity messages.
                 if (val > 10 || val < -10)
                 {
                     MessageBox.Show(ResourcesMTSeries.ResourceManager.GetString("VALIDATE_HUMIOFFSET_RANGE1"));
