@@ -3,6 +3,7 @@ using Com.DrasaRen.SensorOneSetSDI12.Common;
 using Com.DrasaRen.SensorOneSetSDI12.GUI;
 using Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20;
 using Com.DrasaRen.SensorOneSetSDI12.GUI.DigiTHP;
+using Com.DrasaRen.SensorOneSetSDI12.GUI.SlabSense;
 using Xunit;
 
 namespace Com.DrasaRen.SensorOneSetSDI12.Tests
@@ -23,9 +24,8 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
                 ui.Do(() => ui.Choose.SelectedIndex = (int)ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_DigiTH);
                 Assert.IsType<UCDigiTHP>(ui.Get(() => UiSession.Find<Panel>(ui.Main, "panelSensor").Controls[0]));
 
-                // A type whose screen is still missing shows nothing in place of the previous one.
                 ui.Do(() => ui.Choose.SelectedIndex = (int)ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_SlabSense);
-                Assert.Equal(0, ui.Get(() => UiSession.Find<Panel>(ui.Main, "panelSensor").Controls.Count));
+                Assert.IsType<UCSlabSense>(ui.Get(() => UiSession.Find<Panel>(ui.Main, "panelSensor").Controls[0]));
             }
         }
 

@@ -9,6 +9,7 @@ using Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasOX;
 using Com.DrasaRen.SensorOneSetSDI12.GUI.LWS10;
 using Com.DrasaRen.SensorOneSetSDI12.GUI.MT20A;
 using Com.DrasaRen.SensorOneSetSDI12.GUI.PYR20;
+using Com.DrasaRen.SensorOneSetSDI12.GUI.SlabSense;
 
 namespace Com.DrasaRen.SensorOneSetSDI12.GUI
 {
@@ -69,6 +70,9 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI
                 case ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_DigiTH:
                 case ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_DigiTHP_GEN2:
                     screen = new UCDigiTHP(typeCode);
+                    break;
+                case ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_SlabSense:
+                    screen = new UCSlabSense(typeCode);
                     break;
                 default:
                     break;

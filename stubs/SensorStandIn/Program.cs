@@ -46,6 +46,15 @@ namespace SensorStandIn
                     values["BAROOFFSET"] = "0.0";
                     values["WUT"] = "60";
                     break;
+                case "SlabSense":
+                    Calib("", "CM0", "CM0", "CM1", "CM1", "CE0", "CE0", "CE1", "CE1");
+                    values["EPOFFSET"] = "0.0";
+                    values["SUBSTRATETYPE"] = "0";
+                    values["EVCEN"] = "0";
+                    values["UDFC_D"] = "2,10,20,40,80";
+                    for (int n = 0; n < 4; n++)
+                        values["UDFC_" + n] = "+1E+00,+0E+00,+0E+00,+0E+00";
+                    break;
             }
             rawPrefix = model == "ALS20" ? "L" : model == "PYR20" ? "P" : "M";
             // The MT series and SlabSense keep their settings under the short X command names.
@@ -53,9 +62,13 @@ namespace SensorStandIn
                 values[key] = "0";
             values["ST"] = "2";
             values["Coff"] = "2.0";
-            values["S"] = "100,200,300,400,500";
-            for (int n = 0; n < 4; n++)
-                values["C" + n] = "+1.0000000E+00,+0.0000000E+00,+0.0000000E+00,+0.0000000E+00";
+            // Divisions and coefficient rows of the epsilon calibration and (EV) the EC/VWC compensation.
+            foreach (string table in new[] { "", "EV" })
+            {
+                values[table + "S"] = "100,200,300,400,500";
+                for (int n = 0; n < 4; n++)
+                    values[table + "C" + n] = "+1.0000000E+00,+0.0000000E+00,+0.0000000E+00,+0.0000000E+00";
+            }
         }
 
         void Calib(string prefix, params string[] pairs)
@@ -89,7 +102,7 @@ namespace SensorStandIn
                 return a + "OK";
             if (cmd == "R9" || cmd == "R0" || cmd == "R6")
                 return a + Measure();
-            if (cmd == "XR_MSV")
+            if (cmd == "XR_MSV" || cmd == "XR_ALLCALIB")
                 return a + Msv();
             string x = AnswerX(cmd);
             if (x != null)
@@ -112,7 +125,7 @@ namespace SensorStandIn
                 values["CO2OFFSET"] = "0";
                 return a + cmd.Substring(3) + "=OK";
             }
-            Match w = Regex.Match(cmd, @"^XW_([A-Z0-9]+)_(.+)$");
+            Match w = Regex.Match(cmd, @"^XW_([A-Z0-9]+(?:_[D0-3])?)_(.+)$");
             if (w.Success && values.ContainsKey(w.Groups[1].Value))
             {
                 // A calibration point written as -1 takes the current raw reading.
@@ -146,23 +159,23 @@ namespace SensorStandIn
                 return " CalibV=" + values["TOFFSET"];
             if (cmd == "XGEC")
                 return " Coff=" + values["Coff"];
-            if (cmd == "XGST" || cmd == "XGTS" || cmd == "XGMC")
+            if (cmd == "XGST" || cmd == "XGTS" || cmd == "XGMC" || cmd == "XGEVCEN")
                 return cmd.Substring(2) + "=" + values[cmd.Substring(2)];
-            if (cmd == "XGCD")
+            if (cmd == "XGCD" || cmd == "XGEVCD")
             {
-                string[] div = values["S"].Split(',');
+                string[] div = values[cmd.Substring(2, cmd.Length - 4) + "S"].Split(',');
                 return " S0=" + div[0] + " S1=" + div[1] + " S2=" + div[2] + " S3=" + div[3] + " S4=" + div[4];
             }
-            if ((m = Regex.Match(cmd, @"^XGC([0-3])$")).Success)
+            if ((m = Regex.Match(cmd, @"^XG(EV)?C([0-3])$")).Success)
             {
-                string[] c = values["C" + m.Groups[1].Value].Split(',');
+                string[] c = values[m.Groups[1].Value + "C" + m.Groups[2].Value].Split(',');
                 return " C0=" + c[0] + " C1=" + c[1] + " C2=" + c[2] + " C3=" + c[3];
             }
-            if ((m = Regex.Match(cmd, @"^XSCD (\d+(,\d+){4})$")).Success)
-                return "SCD=" + (values["S"] = m.Groups[1].Value);
-            if ((m = Regex.Match(cmd, @"^XSC([0-3])([^,]+(,[^,]+){3})$")).Success)
-                return "SC" + m.Groups[1].Value + "=" + (values["C" + m.Groups[1].Value] = m.Groups[2].Value);
-            if ((m = Regex.Match(cmd, @"^XS(TU|TC|EC|ST|TS|MC)(.+)$")).Success)
+            if ((m = Regex.Match(cmd, @"^XS(EV)?CD ([^,]+(,[^,]+){4})$")).Success)
+                return "S" + m.Groups[1].Value + "CD=" + (values[m.Groups[1].Value + "S"] = m.Groups[2].Value);
+            if ((m = Regex.Match(cmd, @"^XS(EV)?C([0-3])([^,]+(,[^,]+){3})$")).Success)
+                return "S" + m.Groups[1].Value + "C" + m.Groups[2].Value + "=" + (values[m.Groups[1].Value + "C" + m.Groups[2].Value] = m.Groups[3].Value);
+            if ((m = Regex.Match(cmd, @"^XS(TU|TC|EC|ST|TS|MC|EVCEN)(.+)$")).Success)
             {
                 string key = m.Groups[1].Value == "TU" ? "TUNIT" : m.Groups[1].Value == "TC" ? "TOFFSET" : m.Groups[1].Value == "EC" ? "Coff" : m.Groups[1].Value;
                 return key + "=" + (values[key] = m.Groups[2].Value);
@@ -187,6 +200,8 @@ namespace SensorStandIn
                     return Signed(t);
                 case "DigiTHP":
                     return Signed(t) + "+45.0" + "+1013.2";
+                case "SlabSense":
+                    return Signed(25.3 + Number("EPOFFSET")) + Signed(t) + "+1.52";
                 case "MT10A":
                 case "MT20A":
                     return "+25.31" + "+0.152" + Signed(t);
