@@ -250,7 +250,7 @@ namespace SensorStandIn
             return (v < 0 ? "-" : "+") + Math.Abs(v).ToString("0.0", CultureInfo.InvariantCulture);
         }
 
-        /// <summary>XR_MSV: DigiTEMP's two temperature sensors, or the calibration points and raw readings.</summary>
+        /// <summary>XR_MSV and XR_ALLCALIB: DigiTEMP's two temperature sensors, or the calibration points and raw readings.</summary>
         string Msv()
         {
             if (model == "DigiTEMP")
