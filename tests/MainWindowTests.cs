@@ -1,3 +1,7 @@
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading;
 using System.Windows.Forms;
 using Com.DrasaRen.SensorOneSetSDI12.Common;
 using Com.DrasaRen.SensorOneSetSDI12.GUI;
@@ -27,6 +31,43 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
                 ui.Do(() => ui.Choose.SelectedIndex = (int)ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_SlabSense);
                 Assert.IsType<UCSlabSense>(ui.Get(() => UiSession.Find<Panel>(ui.Main, "panelSensor").Controls[0]));
             }
+        }
+
+        [Fact]
+        public void ChoosingAnotherTypeEndsTheRunningWorkerAndTheWindowStillCloses()
+        {
+            ALS20Session s = new ALS20Session();
+            using (s)
+            {
+                Assert.True(s.WaitFor(() => UiSession.Find<Control>(s.Screen, "textBoxMsvAmbientLight").Text != ""), "measurement shown");
+                // The worker holds the stand-in's pseudo-terminal open until its loop ends.
+                string pts = ReadLink("/dev/ttyUSB11");
+                Assert.True(PortOpen(pts), "the worker opened the port");
+                s.Do(() => s.Choose.SelectedIndex = (int)ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_PYR20);
+                DateTime end = DateTime.Now.AddSeconds(10);
+                while (PortOpen(pts) && DateTime.Now < end)
+                    Thread.Sleep(200);
+                Assert.False(PortOpen(pts), "the replaced screen's worker closed its port");
+            }
+            Assert.False(s.UiThread.IsAlive, "the main window's UI thread ended");
+        }
+
+        [DllImport("libc", EntryPoint = "readlink")]
+        static extern int readlink(string path, byte[] buffer, int size);
+
+        static string ReadLink(string path)
+        {
+            byte[] buffer = new byte[256];
+            int length = readlink(path, buffer, buffer.Length);
+            return length < 0 ? "" : System.Text.Encoding.ASCII.GetString(buffer, 0, length);
+        }
+
+        static bool PortOpen(string pts)
+        {
+            foreach (string fd in Directory.GetFiles("/proc/self/fd"))
+                if (ReadLink(fd) == pts)
+                    return true;
+            return false;
         }
 
         [Fact]

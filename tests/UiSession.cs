@@ -23,12 +23,12 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         public readonly List<string> Messages = new List<string>();
         public DeviceCommParams Params;
         public FormMain Main;
-        readonly Thread thread;
+        public readonly Thread UiThread;
 
         public UiSession()
         {
             ManualResetEvent ready = new ManualResetEvent(false);
-            thread = new Thread(() =>
+            UiThread = new Thread(() =>
             {
                 Main = new FormMain();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
@@ -39,8 +39,8 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
                 Application.Run(Main);
                 timer.Dispose();
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
+            UiThread.SetApartmentState(ApartmentState.STA);
+            UiThread.Start();
             Assert.True(ready.WaitOne(30000), "main window shown");
         }
 
@@ -121,7 +121,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         public virtual void Dispose()
         {
             Do(() => Main.Close());
-            thread.Join(10000);
+            UiThread.Join(10000);
         }
     }
 }

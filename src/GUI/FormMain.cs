@@ -78,7 +78,13 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI
                     break;
             }
 
-            panelSensor.Controls.Clear();
+            // The screen being replaced is stopped the way a screen's Start stops the others, then
+            // disposed, so its worker's next Invoke fails and the worker ends instead of waiting on it.
+            CommPortManager.GetInstance().StopAllCommController();
+            while (panelSensor.Controls.Count > 0)
+            {
+                panelSensor.Controls[0].Dispose();
+            }
             if (screen != null)
             {
                 screen.SetLogger(ucCommandLine);
