@@ -65,14 +65,21 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         }
 
         [Fact]
-        public void ECCalibrationPointsSetFromTheReadingAndFromAValue()
+        public void ECCalibrationPointsSetFromTheReadingAndFromAValueThenRead()
         {
+            // The polled calibration read fills the boxes from Start on.
+            Assert.True(s.WaitFor(() => s.Text("textBoxECFactoryRawAD") == "1234" && s.Text("textBoxECFactoryRawADCalibed") == "1230"), s.Log);
             s.Click("SetECCalib0");
             Assert.True(s.Sent("0XCE0!"), s.Log);
             Assert.True(s.MessageShown("设置EC0标定成功"));
             s.Enter("textBoxECCalib3", "250", "SetECCalibDirectValue1");
             Assert.True(s.Sent("0XCE1+0250!"), s.Log);
             Assert.True(s.MessageShown("设置EC1标定成功"));
+            s.Enter("textBoxECCalib0", "100", "SetECCalibDirectValue0");
+            Assert.True(s.Sent("0XCE0+0100!"), s.Log);
+            s.SetText("textBoxECCalib0", "");
+            s.SetText("textBoxECCalib3", "");
+            Assert.True(s.WaitFor(() => s.Text("textBoxECCalib0") == "100" && s.Text("textBoxECCalib3") == "250"), s.Log);
         }
 
         [Fact]

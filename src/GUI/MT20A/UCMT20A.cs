@@ -172,6 +172,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.MT20A
         {
             GetID();
             GetMSV();
+            Get0XGEA();
 
             GetTempCalib();
             GetTempUnit();
