@@ -12,6 +12,27 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         }
     }
 
+    public class DigiTHSession : ScreenSession
+    {
+        public DigiTHSession() : base(ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_DigiTH, "DigiTH", "/dev/ttyUSB23")
+        {
+        }
+    }
+
+    /// <summary>A DigiTH measures temperature and humidity only.</summary>
+    public class DigiTHScreenTests
+    {
+        [Fact]
+        public void DigiTHShowsTemperatureAndHumidityWithNoPressure()
+        {
+            using (DigiTHSession s = new DigiTHSession())
+            {
+                Assert.True(s.WaitFor(() => s.Text("textBoxMsvTemperature") == "+21.5" && s.Text("textBoxMsvHumidity") == "+45.0"), s.Log);
+                Assert.Equal("", s.Text("textBoxMsvPressure"));
+            }
+        }
+    }
+
     public class DigiTHPScreenTests : ScreenJobTests, IClassFixture<DigiTHPSession>
     {
         public DigiTHPScreenTests(DigiTHPSession session) : base(session)

@@ -198,6 +198,8 @@ namespace SensorStandIn
                     return "+1234" + Signed(t) + "+1230" + "+45.2";
                 case "DigiTEMP":
                     return Signed(t);
+                case "DigiTH":
+                    return Signed(t) + "+45.0";
                 case "DigiTHP":
                     return Signed(t) + "+45.0" + "+1013.2";
                 case "SlabSense":

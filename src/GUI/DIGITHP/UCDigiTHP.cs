@@ -211,12 +211,16 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiTHP
                         this.SetCurrentStatus(Resources.INFO_GET_MEASVALUE_FAIL + "\t" + cr.errorText);
                         break;
                     }
-                    // Temperature, humidity and pressure, in this order: 0+21.5+45.0+1013.2
+                    // Temperature, humidity and pressure, in this order: 0+21.5+45.0+1013.2; a TH
+                    // sensor has no pressure: 0+21.5+45.0
                     string[] values = System.Text.RegularExpressions.Regex.Split(cr.sdi12Response.Substring(1), @"(?=[+-])");
-                    if (values.Length > 3)
+                    if (values.Length > 2)
                     {
                         this.textBoxMsvTemperature.Text = values[1];
                         this.textBoxMsvHumidity.Text = values[2];
+                    }
+                    if (values.Length > 3)
+                    {
                         this.textBoxMsvPressure.Text = values[3];
                     }
                     this.SetCurrentStatus(Resources.INFO_GET_MEASVALUE_OK + "\t" + cr.errorText);
