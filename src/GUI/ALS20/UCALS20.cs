@@ -978,6 +978,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20
 
         private void GetCalibAndMSV()
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             CommRequest req = new CommRequest();
             req.command = (ushort)ENUM_COMMAND_ALS20.GET_CALIB_AND_MSV;
             commService.AddCommonRequest(req);
@@ -1013,6 +1018,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20
 
         private void buttonGetSensorType_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             GetSensorType();
         }
 
@@ -1037,9 +1047,12 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20
             }
             CommRequest req = new CommRequest();
             req.command = (ushort)ENUM_COMMAND_ALS20.SET_SENSORTYPE;
-            // Unboxing SelectedValue throws when nothing is selected, because Load sets
-            // SelectedIndex to −1. If the value does not match, the request is sent with no
-            // parameter.
+            // Nothing is sent when nothing is selected, because Load sets SelectedIndex to −1.
+            // If the value does not match, the request is sent with no parameter.
+            if (comboBoxSensorType.SelectedValue == null)
+            {
+                return;
+            }
             if ((ushort)(int)comboBoxSensorType.SelectedValue == ALS20DataModel.CONST_SENSORTYPE_ALS20)
             {
                 req.sdi12CommandParams = "0";
@@ -1061,6 +1074,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20
 
         private void buttonSetCalibLAD0_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             // Sends "-1" rather than a typed value.
             SetCalibLAD0DirectValue(-1);
         }
@@ -1072,6 +1090,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20
 
         private void buttonSetCalibLAD1_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             SetCalibLAD1DirectValue(-1);
 
         }
@@ -1107,6 +1130,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20
             }
             CommRequest req = new CommRequest();
             req.command = (ushort)ENUM_COMMAND_ALS20.SET_TEMPUNIT;
+            if (comboBoxTempUnit.SelectedValue == null)
+            {
+                return;
+            }
             // Any value other than F or C is sent as "K".
             if ((ushort)(int)comboBoxTempUnit.SelectedValue == ALS20DataModel.CONST_TEMPUNIT_F)
             {
@@ -1157,6 +1184,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20
 
         private void buttonGetTempSensor_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             GetTempSensor();
         }
 
@@ -1181,6 +1213,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20
             }
             CommRequest req = new CommRequest();
             req.command = (ushort)ENUM_COMMAND_ALS20.SET_TEMPSENSOR;
+            if (comboBoxTempSensor.SelectedValue == null)
+            {
+                return;
+            }
             // If the value does not match NTC, the request is sent with no parameter.
             if ((ushort)(int)comboBoxTempSensor.SelectedValue == ALS20DataModel.CONST_TEMPSENSOR_NTC)
             {
@@ -1224,6 +1260,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20
 
         private void ButtonGetADIEN_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             GetADIEN();
         }
         
@@ -1248,6 +1289,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20
             }
             CommRequest req = new CommRequest();
             req.command = (ushort)ENUM_COMMAND_ALS20.SET_ADIEN;
+            if (comboBoxADI.SelectedValue == null)
+            {
+                return;
+            }
             // Every value except the disable constant is sent as "1".
             if ((ushort)(int)comboBoxADI.SelectedValue == ALS20DataModel.CONST_ADI_DISABLE)
             {
@@ -1262,6 +1307,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20
 
         private void ButtonGetTOffset_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             GetTempCalib();
         }
 
@@ -1442,12 +1492,22 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20
 
         private void ButtonSetCalibLVL0_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             // Sends "-1" rather than a typed value.
             SetCalibLVL0DirectValue(-1);
         }
 
         private void ButtonSetCalibLVL1_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             SetCalibLVL1DirectValue(-1);
         }
 
