@@ -393,7 +393,8 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiTEMP
                         this.SetCurrentStatus(cn + "\t" + cr.errorText);
 
                         // 检查传感器类型与设备型号是否匹配
-                        if (!this.sensorTypeCode.ToString().Contains(DeviceType.Trim()))
+                        if (!this.sensorTypeCode.ToString().Contains(DeviceType.Trim())
+                            && !(this.sensorTypeCode == ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_DigiTEMP && "DGTEMP".Equals(DeviceType.Trim())))
                         {
                             string metaString2 = Com.DrasaRen.SensorOneSetSDI12.Properties.ResourcesMTSeries.ResourceManager.GetString("INFO_USE_PROPER_SENSOR_CONFIG");
                             // 从通讯对象读取错误代码对应的文本描述
@@ -1180,8 +1181,12 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiTEMP
 
         private void buttonGetSensorType_Click(object sender, EventArgs e)
         {
-            // Unlike most reads, this click does not check IsRunning first; it needs a running
-            // service.
+            if (!this.IsRunning())
+            {
+                MessageBox.Show(Com.DrasaRen.SensorOneSetSDI12.Properties.Resources.ResourceManager.GetString("INFO_COMM_NOT_STARTED"));
+                return;
+            }
+
             GetSensorType();
         }
 
@@ -1207,9 +1212,12 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiTEMP
 
             CommRequest tr = new CommRequest();
             tr.command = (int)ENUM_COMMAND_DIGITEMP.SET_SENSORTYPE;
-            // This needs a selection. After load SelectedIndex is -1, and the cast of a null
-            // SelectedValue throws. Values other than the temperature type leave the parameter
-            // unset.
+            if (this.comboBoxSensorType.SelectedValue == null)
+            {
+                return;
+            }
+            // This needs a selection. After load SelectedIndex is -1, and nothing is sent until a
+            // value is chosen. Values other than the temperature type leave the parameter unset.
             if ((UInt16)(int)this.comboBoxSensorType.SelectedValue == DigiTEMPDataModel.CONST_SENSORTYPE_TEMP)
             {
                 tr.sdi12CommandParams = "0";
@@ -1315,7 +1323,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiTEMP
 
             CommRequest tr = new CommRequest();
             tr.command = (int)ENUM_COMMAND_DIGITEMP.SET_TEMPUNIT;
-            // These casts need a selection; a null SelectedValue throws. Any value that is neither
+            if (this.comboBoxTempUnit.SelectedValue == null)
+            {
+                return;
+            }
+            // These casts need a selection; nothing is sent without one. Any value that is neither
             // F nor C is sent as K.
             if ((UInt16)(int)this.comboBoxTempUnit.SelectedValue == DigiTEMPDataModel.CONST_TEMPUNIT_F)
             {
@@ -1371,7 +1383,12 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiTEMP
 
         private void buttonGetTempSensor_Click(object sender, EventArgs e)
         {
-            // This also runs without an IsRunning check.
+            if (!this.IsRunning())
+            {
+                MessageBox.Show(Com.DrasaRen.SensorOneSetSDI12.Properties.Resources.ResourceManager.GetString("INFO_COMM_NOT_STARTED"));
+                return;
+            }
+
             GetTempSensor();
         }
 
@@ -1397,6 +1414,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiTEMP
 
             CommRequest tr = new CommRequest();
             tr.command = (int)ENUM_COMMAND_DIGITEMP.SET_TEMPSENSOR;
+            if (this.comboBoxTempSensor.SelectedValue == null)
+            {
+                return;
+            }
             // Any unrecognised selection falls back to "2", the same value as the SHT40 with NTC
             // backup entry.
             if ((UInt16)(int)this.comboBoxTempSensor.SelectedValue == DigiTEMPDataModel.CONST_TEMPSENSOR_NTC)
