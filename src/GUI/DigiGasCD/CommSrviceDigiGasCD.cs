@@ -217,6 +217,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasCD
                 responseMessage.errorCode = -1;
                 string sendContent = "";
                 string receiveContent = "";
+                _serialPort.DiscardInBuffer();
                 // request.command holds the int value of an ENUM_COMMAND_DigiGasCD member. A value
                 // with no case below sends nothing and raises no event. A user request with such a
                 // value is dropped, while a periodic one stays listed and is passed over each
