@@ -382,10 +382,9 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasCD
                         this.textBoxSensorInfo.Text = info.Substring(1);
                         this.SetCurrentStatus(ResourcesMTSeries.ResourceManager.GetString("INFO_READ_DEVICEID_OK") + "\t" + response.errorText);
 
-                        // Warns when the model number read from the device is not part of the
-                        // configured sensor type's enum name. An empty model number is contained
-                        // in any string, so it never warns.
-                        if (!this.sensorTypeCode.ToString().Contains(modelNoStr.Trim()))
+                        // Warns when the model number read from the device is not the short
+                        // model number that Fill writes for this sensor type.
+                        if (!"DGGCD".Equals(modelNoStr.Trim()))
                         {
                             this.SetCurrentStatus(ResourcesMTSeries.ResourceManager.GetString("INFO_USE_PROPER_SENSOR_CONFIG") + "\t" + response.errorText);
                         }
@@ -1119,6 +1118,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasCD
         }
         private void buttonGetSensorType_Click(object sender, EventArgs e)
         {
+            if (!this.IsRunning())
+            {
+                MessageBox.Show(Resources.ResourceManager.GetString("INFO_COMM_NOT_STARTED"));
+                return;
+            }
             this.GetSensorType();
         }
 
@@ -1142,8 +1146,12 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasCD
             }
             CommRequest request = new CommRequest();
             request.command = (int)ENUM_COMMAND_DigiGasCD.SET_SENSORTYPE;
-            // Casting SelectedValue throws when no item is selected. If the selection is another
-            // value, the request is queued without parameters.
+            if (this.comboBoxSensorType.SelectedValue == null)
+            {
+                return;
+            }
+            // Nothing is sent when no item is selected. If the selection is another value, the
+            // request is queued without parameters.
             if ((ushort)(int)this.comboBoxSensorType.SelectedValue == DigiGasCDDataModel.CONST_SENSORTYPE_DigiGasCD)
             {
                 request.sdi12CommandParams = "0";
@@ -1177,8 +1185,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasCD
             }
             CommRequest request = new CommRequest();
             request.command = (int)ENUM_COMMAND_DigiGasCD.SET_TEMPUNIT;
-            // Anything other than F or C is sent as "K". A missing selection throws on the cast
-            // instead.
+            if (this.comboBoxTempUnit.SelectedValue == null)
+            {
+                return;
+            }
+            // Anything other than F or C is sent as "K". Nothing is sent without a selection.
             if ((ushort)(int)this.comboBoxTempUnit.SelectedValue == DigiGasCDDataModel.CONST_TEMPUNIT_F)
             {
                 request.sdi12CommandParams = "F";
@@ -1228,6 +1239,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasCD
 
         private void buttonGetTempSensor_Click(object sender, EventArgs e)
         {
+            if (!this.IsRunning())
+            {
+                MessageBox.Show(Resources.ResourceManager.GetString("INFO_COMM_NOT_STARTED"));
+                return;
+            }
             this.GetTempSensor();
         }
 
@@ -1252,6 +1268,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasCD
             }
             CommRequest request = new CommRequest();
             request.command = (int)ENUM_COMMAND_DigiGasCD.SET_TEMPSENSOR;
+            if (this.comboBoxTempSensor.SelectedValue == null)
+            {
+                return;
+            }
             // Only the NTC entry sets a parameter. Otherwise the request goes out without one.
             if ((ushort)(int)this.comboBoxTempSensor.SelectedValue == DigiGasCDDataModel.CONST_TEMPSENSOR_NTC)
             {
@@ -1292,6 +1312,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasCD
 
         private void ButtonGetADIEN_Click(object sender, EventArgs e)
         {
+            if (!this.IsRunning())
+            {
+                MessageBox.Show(Resources.ResourceManager.GetString("INFO_COMM_NOT_STARTED"));
+                return;
+            }
             this.GetADIEN();
         }
 
@@ -1315,6 +1340,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasCD
             }
             CommRequest request = new CommRequest();
             request.command = (int)ENUM_COMMAND_DigiGasCD.SET_ADIEN;
+            if (this.comboBoxADI.SelectedValue == null)
+            {
+                return;
+            }
             // Any selection other than disable sends "1".
             if ((ushort)(int)this.comboBoxADI.SelectedValue == DigiGasCDDataModel.CONST_ADI_DISABLE)
             {
@@ -1331,6 +1360,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasCD
 
         private void ButtonGetTOffset_Click(object sender, EventArgs e)
         {
+            if (!this.IsRunning())
+            {
+                MessageBox.Show(Resources.ResourceManager.GetString("INFO_COMM_NOT_STARTED"));
+                return;
+            }
             this.GetTempCalib();
         }
 
@@ -1379,6 +1413,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasCD
 
         private void ButtonGetHumiOffset_Click(object sender, EventArgs e)
         {
+            if (!this.IsRunning())
+            {
+                MessageBox.Show(Resources.ResourceManager.GetString("INFO_COMM_NOT_STARTED"));
+                return;
+            }
             this.GetHumiCalib();
         }
 
@@ -1393,6 +1432,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasCD
 
         private void ButtonGetCO2Offset_Click(object sender, EventArgs e)
         {
+            if (!this.IsRunning())
+            {
+                MessageBox.Show(Resources.ResourceManager.GetString("INFO_COMM_NOT_STARTED"));
+                return;
+            }
             this.GetCO2Calib();
         }
 
@@ -1404,6 +1448,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasCD
         }
         private void ButtonGetWUT_Click(object sender, EventArgs e)
         {
+            if (!this.IsRunning())
+            {
+                MessageBox.Show(Resources.ResourceManager.GetString("INFO_COMM_NOT_STARTED"));
+                return;
+            }
             this.GetWUT();
         }
 
@@ -1544,7 +1593,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasCD
             }
             CommRequest request = new CommRequest();
             request.command = (int)ENUM_COMMAND_DigiGasCD.SET_AUTOCALIB;
-            // Any selection other than disable sends "1". A missing selection throws on the cast.
+            if (this.comboBoxAutoCalib.SelectedValue == null)
+            {
+                return;
+            }
+            // Any selection other than disable sends "1". Nothing is sent without a selection.
             if ((ushort)(int)this.comboBoxAutoCalib.SelectedValue == DigiGasCDDataModel.CONST_AUTOCALIB_DISABLE)
             {
                 request.sdi12CommandParams = "0";
