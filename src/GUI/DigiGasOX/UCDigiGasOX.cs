@@ -456,10 +456,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasOX
                         textBoxSensorInfo.Text = deviceID.Substring(1);
                         SetCurrentStatus(ResourcesMTSeries.INFO_READ_DEVICEID_OK + "\t" + commResponse.errorText);
 
-                        // A warning is shown when the sensor id from the device does not appear in
-                        // the enum name of the type this control was built for. The values are
-                        // still displayed.
-                        if (!sensorTypeCode.ToString().Contains(sensorID.Trim()))
+                        // A warning is shown when the sensor id from the device is not the short
+                        // id of the type this control was built for. The values are still
+                        // displayed.
+                        if (!"DGGOX".Equals(sensorID.Trim()))
                         {
                             SetCurrentStatus(ResourcesMTSeries.INFO_USE_PROPER_SENSOR_CONFIG + "\t" + commResponse.errorText);
                         }
@@ -1097,6 +1097,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasOX
 
         private void buttonGetSensorType_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             GetSensorType();
         }
 
@@ -1123,8 +1128,12 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasOX
             CommRequest commRequest = new CommRequest();
             commRequest.command = (byte)ENUM_COMMAND_DigiGasOX.SET_SENSORTYPE;
 
-            // SelectedValue is null while nothing is selected (index -1 after load), and the cast
-            // then throws. A selection must exist before this is clicked.
+            if (comboBoxSensorType.SelectedValue == null)
+            {
+                return;
+            }
+            // SelectedValue is null while nothing is selected (index -1 after load), and then
+            // nothing is sent. A selection must exist before this is clicked.
             if ((UInt16)(int)comboBoxSensorType.SelectedValue == DigiGasOXDataModel.CONST_SENSORTYPE_DigiGasOX)
             {
                 // If the selection does not match, no parameter is set and the command is still
@@ -1161,6 +1170,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasOX
 
             CommRequest commRequest = new CommRequest();
             commRequest.command = (byte)ENUM_COMMAND_DigiGasOX.SET_TEMPUNIT;
+            if (comboBoxTempUnit.SelectedValue == null)
+            {
+                return;
+            }
             // F and C come from the combo box, and any other selected value sends "K".
             if ((UInt16)(int)comboBoxTempUnit.SelectedValue == DigiGasOXDataModel.CONST_TEMPUNIT_F)
             {
@@ -1218,6 +1231,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasOX
 
         private void buttonGetTempSensor_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             GetTempSensor();
         }
 
@@ -1247,6 +1265,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasOX
 
             CommRequest commRequest = new CommRequest();
             commRequest.command = (byte)ENUM_COMMAND_DigiGasOX.SET_TEMPSENSOR;
+            if (comboBoxTempSensor.SelectedValue == null)
+            {
+                return;
+            }
             // Only the NTC entry sets a parameter. Otherwise the command goes out with no
             // parameter.
             if ((UInt16)(int)comboBoxTempSensor.SelectedValue == DigiGasOXDataModel.CONST_TEMPSENSOR_NTC)
@@ -1296,6 +1318,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasOX
 
         private void ButtonGetADIEN_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             GetADIEN();
         }
 
@@ -1321,8 +1348,12 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasOX
 
             CommRequest commRequest = new CommRequest();
             commRequest.command = (byte)ENUM_COMMAND_DigiGasOX.SET_ADIEN;
-            // Anything other than the disable entry sends "1". A missing selection throws on the
-            // cast instead.
+            if (comboBoxADI.SelectedValue == null)
+            {
+                return;
+            }
+            // Anything other than the disable entry sends "1". Nothing is sent without a
+            // selection.
             if ((UInt16)(int)comboBoxADI.SelectedValue == DigiGasOXDataModel.CONST_ADI_DISABLE)
             {
                 commRequest.sdi12CommandParams = "0";
@@ -1336,6 +1367,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasOX
 
         private void ButtonGetTOffset_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             GetTempCalib();
         }
 
@@ -1387,6 +1423,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasOX
 
         private void ButtonGetO2Offset_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             GetO2Calib();
         }
 
@@ -1399,6 +1440,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasOX
 
         private void ButtonGetBaroOffset_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             GetBaroCalib();
         }
         private void GetBaroCalib()
@@ -1410,6 +1456,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasOX
 
         private void ButtonGetWUT_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             GetWUT();
         }
 
