@@ -984,6 +984,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.LWS10
 
         private void buttonGetSensorType_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             GetSensorType();
         }
 
@@ -1007,8 +1012,12 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.LWS10
             }
             CommRequest commRequest = new CommRequest();
             commRequest.command = (short)(ENUM_COMMAND_LWS10.SET_SENSORTYPE);
+            if (this.comboBoxSensorType.SelectedValue == null)
+            {
+                return;
+            }
             // SelectedValue is unboxed as int before narrowing to ushort, so the bound Value items
-            // must be int. With nothing selected, SelectedValue is null and the unboxing throws.
+            // must be int. With nothing selected, SelectedValue is null and nothing is sent.
             // If another type is selected, no parameter is set before the request is queued.
             if ((ushort)(int)this.comboBoxSensorType.SelectedValue == LWS10DataModel.CONST_SENSORTYPE_LWS10)
             {
@@ -1022,20 +1031,40 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.LWS10
         }
 
         private void buttonGetCalibM0_Click(object sender, EventArgs e) {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             GetCalibAndMSV();
         }
 
         private void buttonSetCalibM0_Click(object sender, EventArgs e) {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             // The set buttons send -1 instead of a value from the text box. Typed values go
             // through SetCalibM0DirectValue_Click.
             SetCalibM0DirectValue(-1);
         }
 
         private void buttonGetCalibM1_Click(object sender, EventArgs e) {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             GetCalibAndMSV();
         }
 
         private void buttonSetCalibM1_Click(object sender, EventArgs e) {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             SetCalibM1DirectValue(-1);
         }
 
@@ -1060,6 +1089,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.LWS10
             }
             CommRequest commRequest = new CommRequest();
             commRequest.command = (short)(ENUM_COMMAND_LWS10.SET_TEMPUNIT);
+            if (this.comboBoxTempUnit.SelectedValue == null)
+            {
+                return;
+            }
             // Any selection other than F or C sends "K".
             if ((ushort)(int)this.comboBoxTempUnit.SelectedValue == LWS10DataModel.CONST_TEMPUNIT_F)
             {
@@ -1103,6 +1136,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.LWS10
 
         private void buttonGetTempSensor_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             GetTempSensor();
         }
 
@@ -1127,6 +1165,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.LWS10
             }
             CommRequest commRequest = new CommRequest();
             commRequest.command = (short)(ENUM_COMMAND_LWS10.SET_TEMPSENSOR);
+            if (this.comboBoxTempSensor.SelectedValue == null)
+            {
+                return;
+            }
             if ((ushort)(int)this.comboBoxTempSensor.SelectedValue == LWS10DataModel.CONST_TEMPSENSOR_NTC)
             {
                 commRequest.sdi12CommandParams = "0";
@@ -1190,6 +1232,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.LWS10
             }
             CommRequest commRequest = new CommRequest();
             commRequest.command = (short)(ENUM_COMMAND_LWS10.SET_ADIEN);
+            if (this.comboBoxADI.SelectedValue == null) {
+                MessageBox.Show(Resources.INFO_ADIEN_VALUE_ERROR);
+                return;
+            }
             // Anything other than the disable value sends "1".
             if ((ushort)(int)this.comboBoxADI.SelectedValue == LWS10DataModel.CONST_ADI_DISABLE)
             {
