@@ -211,6 +211,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.MTSDI
 
                 string outbuf = "";
                 string inbuf = "";
+                serialPort.DiscardInBuffer();
 
                 // The request's command is cast to the enum. Each case builds its own command text
                 // and reply wait, but all of them share the same retry and reporting pattern.
