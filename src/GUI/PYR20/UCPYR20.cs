@@ -151,8 +151,8 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.PYR20
             comboBoxADI.DataSource = PYR20DataModel.adiEn.Clone();
             comboBoxADI.DisplayMember = "Name";
             comboBoxADI.ValueMember = "Value";
-            // -1 leaves the combos empty until the device reports a value. The Set handlers need a
-            // selection, because a null SelectedValue cannot be cast to int.
+            // -1 leaves the combos empty until the device reports a value. The Set handlers send
+            // nothing until a value is selected.
             comboBoxADI.SelectedIndex = -1;
 
             comboBoxTempSensor.DataSource = PYR20DataModel.tempSensor.Clone();
@@ -965,6 +965,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.PYR20
 
         private void GetCalibAndMSV()
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Com.DrasaRen.SensorOneSetSDI12.Properties.Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             CommRequest commRequest = new CommRequest();
             commRequest.command = (ushort)ENUM_COMMAND_PYR20.GET_CALIB_AND_MSV;
             commService.AddCommonRequest(commRequest);
@@ -1002,6 +1007,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.PYR20
 
         private void buttonGetSensorType_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Com.DrasaRen.SensorOneSetSDI12.Properties.Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             GetSensorType();
         }
 
@@ -1026,6 +1036,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.PYR20
             }
             CommRequest commRequest = new CommRequest();
             commRequest.command = (ushort)ENUM_COMMAND_PYR20.SET_SENSORTYPE;
+            if (this.comboBoxSensorType.SelectedValue == null)
+            {
+                return;
+            }
             // Only the PYR20 entry sets a parameter. Otherwise the request goes out with
             // sdi12CommandParams unset.
             if ((UInt16)(int)this.comboBoxSensorType.SelectedValue == PYR20DataModel.CONST_SENSORTYPE_PYR20)
@@ -1088,6 +1102,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.PYR20
             }
             CommRequest commRequest = new CommRequest();
             commRequest.command = (ushort)ENUM_COMMAND_PYR20.SET_TEMPUNIT;
+            if (this.comboBoxTempUnit.SelectedValue == null)
+            {
+                return;
+            }
             // Any selection other than F or C sends "K".
             if ((UInt16)(int)this.comboBoxTempUnit.SelectedValue == PYR20DataModel.CONST_TEMPUNIT_F)
             {
@@ -1140,6 +1158,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.PYR20
 
         private void buttonGetTempSensor_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Com.DrasaRen.SensorOneSetSDI12.Properties.Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             GetTempSensor();
         }
 
@@ -1164,6 +1187,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.PYR20
             }
             CommRequest commRequest = new CommRequest();
             commRequest.command = (ushort)ENUM_COMMAND_PYR20.SET_TEMPSENSOR;
+            if (this.comboBoxTempSensor.SelectedValue == null)
+            {
+                return;
+            }
             if ((UInt16)(int)this.comboBoxTempSensor.SelectedValue == PYR20DataModel.CONST_TEMPSENSOR_NTC)
             {
                 commRequest.sdi12CommandParams = "0";
@@ -1207,6 +1234,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.PYR20
 
         private void ButtonGetADIEN_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Com.DrasaRen.SensorOneSetSDI12.Properties.Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             this.GetADIEN();
         }
 
@@ -1232,6 +1264,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.PYR20
             }
             CommRequest commRequest = new CommRequest();
             commRequest.command = (ushort)ENUM_COMMAND_PYR20.SET_ADIEN;
+            if (this.comboBoxADI.SelectedValue == null)
+            {
+                return;
+            }
             if ((UInt16)(int)this.comboBoxADI.SelectedValue == PYR20DataModel.CONST_ADI_DISABLE)
             {
                 commRequest.sdi12CommandParams = "0";
@@ -1245,6 +1281,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.PYR20
 
         private void ButtonGetTOffset_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Com.DrasaRen.SensorOneSetSDI12.Properties.Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             this.GetTempCalib();
         }
 
@@ -1319,6 +1360,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.PYR20
         }
         private void SetCalibLAD0DirectValue(short value)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Com.DrasaRen.SensorOneSetSDI12.Properties.Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             CommRequest commRequest = new CommRequest();
             commRequest.command = (ushort)ENUM_COMMAND_PYR20.SET_CALIB_PAD0;
             commRequest.sdi12CommandParams = value.ToString();
@@ -1348,6 +1394,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.PYR20
         }
         private void SetCalibLAD1DirectValue(short value)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Com.DrasaRen.SensorOneSetSDI12.Properties.Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             CommRequest commRequest = new CommRequest();
             commRequest.command = (ushort)ENUM_COMMAND_PYR20.SET_CALIB_PAD1;
             commRequest.sdi12CommandParams = value.ToString();
@@ -1423,6 +1474,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.PYR20
 
         private void SetCalibLVL0DirectValue(short value)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Com.DrasaRen.SensorOneSetSDI12.Properties.Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             CommRequest commRequest = new CommRequest();
             commRequest.command = (ushort)ENUM_COMMAND_PYR20.SET_CALIB_PVL0;
             commRequest.sdi12CommandParams = value.ToString();
@@ -1431,6 +1487,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.PYR20
 
         private void SetCalibLVL1DirectValue(short value)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Com.DrasaRen.SensorOneSetSDI12.Properties.Resources.INFO_COMM_NOT_STARTED);
+                return;
+            }
             CommRequest commRequest = new CommRequest();
             commRequest.command = (ushort)ENUM_COMMAND_PYR20.SET_CALIB_PVL1;
             commRequest.sdi12CommandParams = value.ToString();
