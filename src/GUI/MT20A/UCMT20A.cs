@@ -1531,6 +1531,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.MT20A
 
         private void buttonGetSensorType_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.ResourceManager.GetString("INFO_COMM_NOT_STARTED"));
+                return;
+            }
             GetSensorType();
         }
 
@@ -1555,7 +1560,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.MT20A
             }
             CommRequest r = new CommRequest();
             r.command = (int)ENUM_COMMAND_MTSDI.SET_SENSORTYPE;
-            // SelectedValue is null when nothing is selected, so the unboxing cast throws.
+            if (comboBoxSensorType.SelectedValue == null)
+            {
+                return;
+            }
+            // SelectedValue is null when nothing is selected, and then nothing is sent.
             // Anything other than the first two types is sent as "2".
             if ((UInt16)(int)comboBoxSensorType.SelectedValue == MTSDIDataModel.CONST_SENSORTYPE_MS)
             {
@@ -1692,6 +1701,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.MT20A
 
         private void buttonGetCalibAir_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.ResourceManager.GetString("INFO_COMM_NOT_STARTED"));
+                return;
+            }
             GetCalibAir();
         }
 
@@ -1720,6 +1734,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.MT20A
 
         private void buttonGetCalibWater_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.ResourceManager.GetString("INFO_COMM_NOT_STARTED"));
+                return;
+            }
             GetCalibWater();
         }
 
@@ -1770,6 +1789,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.MT20A
 
         private void buttonGetTempCalib_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.ResourceManager.GetString("INFO_COMM_NOT_STARTED"));
+                return;
+            }
             GetTempCalib();
         }
 
@@ -1853,6 +1877,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.MT20A
             }
             CommRequest r = new CommRequest();
             r.command = (int)ENUM_COMMAND_MTSDI.SET_TEMPUNIT;
+            if (comboBoxTempUnit.SelectedValue == null)
+            {
+                return;
+            }
             //set To F
             if ((UInt16)(int)comboBoxTempUnit.SelectedValue == MTSDIDataModel.CONST_TEMPUNIT_F)
             {
@@ -1868,6 +1896,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.MT20A
 
         private void buttonGetEpsilonCalibMethod_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.ResourceManager.GetString("INFO_COMM_NOT_STARTED"));
+                return;
+            }
             GetEpCalibMethod();
         }
 
@@ -1892,6 +1925,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.MT20A
             }
             CommRequest r = new CommRequest();
             r.command = (int)ENUM_COMMAND_MTSDI.SET_EPUDFCALIBMETHOD;
+            if (comboBoxEpsilonCalibMethod.SelectedValue == null)
+            {
+                return;
+            }
             if ((UInt16)(int)comboBoxEpsilonCalibMethod.SelectedValue == MTSDIDataModel.CONST_EPSILONCALCMETHOD_DEF)
             {
                 r.sdi12CommandParams = "0";
@@ -1906,6 +1943,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.MT20A
 
         private void buttonGetEpsilonCalibSeg_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.ResourceManager.GetString("INFO_COMM_NOT_STARTED"));
+                return;
+            }
             GetEpsilonCalibSeg();
         }
 
@@ -1940,6 +1982,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.MT20A
         /// </summary>
         private void buttonSetEpsilonCalibSeg_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.ResourceManager.GetString("INFO_COMM_NOT_STARTED"));
+                return;
+            }
             SetEpsilonCalibSeg();
             SetEpsilonCalibSegCoff("0");
             SetEpsilonCalibSegCoff("1");
@@ -2067,6 +2114,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.MT20A
 
         private void buttonGetECTempCompensate_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.ResourceManager.GetString("INFO_COMM_NOT_STARTED"));
+                return;
+            }
             GetECTempCompensate();
         }
 
@@ -2126,6 +2178,11 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.MT20A
 
         private void buttonGetTempSensor_Click(object sender, EventArgs e)
         {
+            if (!IsRunning())
+            {
+                MessageBox.Show(Resources.ResourceManager.GetString("INFO_COMM_NOT_STARTED"));
+                return;
+            }
             GetTempSensor();
         }
 
@@ -2150,6 +2207,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.MT20A
             }
             CommRequest r = new CommRequest();
             r.command = (int)ENUM_COMMAND_MTSDI.SET_TEMPSENSOR;
+            if (comboBoxTempSensor.SelectedValue == null)
+            {
+                return;
+            }
             // A selection outside the four known options is sent as "2".
             if ((UInt16)(int)comboBoxTempSensor.SelectedValue == MTSDIDataModel.CONST_TEMPSENSOR_NTC)
             {
