@@ -221,6 +221,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20
                 aResponse.errorCode = -1;
                 String rStr = "";
                 String aStr = "";
+                port.DiscardInBuffer();
                 // Each case builds the SDI-12 text, sends it up to RetryCount times, and reports
                 // once. errorCode 0 with INFO_COMM_OK means success. -1 with INFO_COMM_FAIL means
                 // failure, with the message from the last caught exception added.

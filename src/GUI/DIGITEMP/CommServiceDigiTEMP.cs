@@ -192,6 +192,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiTEMP
                 commResponse.errorCode = -1;
                 String sdi12Request = "";
                 String sdi12Response = "";
+                port.DiscardInBuffer();
                 switch ((ENUM_COMMAND_DIGITEMP)commRequest.command)
                 {
                     case ENUM_COMMAND_DIGITEMP.GET_R0:

@@ -193,6 +193,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiTHP
                 commResponse.errorCode = -1;
                 string sendData = "";
                 string receiveData = "";
+                port.DiscardInBuffer();
 
                 switch ((ENUM_COMMAND_DIGITHP)commRequest.command)
                 {

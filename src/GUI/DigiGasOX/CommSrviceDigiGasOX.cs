@@ -205,6 +205,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasOX
                 commResponse.errorCode = -1;
                 string commandString="";
                 string commandOutput = "";
+                serialPort.DiscardInBuffer();
 
                 // A command with no case here produces no event. A user request with such a
                 // command is consumed silently, and a polled one is picked again on every rotation

@@ -211,6 +211,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.LWS10
 
                 string cmd = "";
                 string respond = "";
+                sp.DiscardInBuffer();
 
                 // Every branch below follows the same pattern. It builds the command, sends it up
                 // to retryTimes times, waits, reads one line, and accepts the first non-empty line

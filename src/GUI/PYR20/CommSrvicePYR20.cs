@@ -216,6 +216,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.PYR20
 
                 string sdi12Request = "";
                 string sdi12Response = "";
+                serialPort.DiscardInBuffer();
 
                 //process request
                 //PYR20 COMMAND IMPLEMENTATION

@@ -230,6 +230,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.SlabSense
                 // response.
                 string lastSDI12Request = "";
                 string lastSDI12Response = "";
+                sPort.DiscardInBuffer();
                 // A command with no case below is taken from its queue and dropped. Nothing is
                 // sent and no message is raised. A repeating request with such a command is
                 // dropped again on each of its turns.
