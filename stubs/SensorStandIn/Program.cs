@@ -29,7 +29,9 @@ namespace SensorStandIn
             values["ADIEN"] = "0";
             values["SN"] = "20260001";
             // The identification after the address: SDI-12 version, vendor, model, model version, serial.
-            values["SENSORINFO"] = "13" + "STANDIN " + model.PadRight(6).Substring(0, 6) + "100" + values["SN"];
+            // The DigiTEMP and DigiGas models carry the short ids that the program's Fill writes.
+            string id = model == "DigiTEMP" ? "DGTEMP" : model == "DigiGasCD" ? "DGGCD" : model == "DigiGasOX" ? "DGGOX" : model;
+            values["SENSORINFO"] = "13" + "STANDIN " + id.PadRight(6).Substring(0, 6) + "100" + values["SN"];
             switch (model)
             {
                 case "ALS20": Calib("L", "CALIBLAD0", "CalibAd0", "CALIBLAD1", "CalibAd1", "CALIBLVL0", "CalibValue0", "CALIBLVL1", "CalibValue1"); break;
