@@ -52,6 +52,32 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
             Assert.False(s.UiThread.IsAlive, "the main window's UI thread ended");
         }
 
+        [Fact]
+        public void ReadsClickedBeforeStartShowTheNotStartedMessage()
+        {
+            ENUM_SENSOR_TYPECODE[] types = { ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_ALS20, ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_DigiTEMP,
+                ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_DigiGasCD, ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_DigiGasOX,
+                ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_LWS10, ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_MT21A, ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_PYR20 };
+            string[] buttons = { "buttonGetTempSensor", "buttonGetSensorType", "buttonGetADIEN", "buttonGetADIEN",
+                "buttonGetTempSensor", "buttonGetTempCalib", "buttonGetADIEN" };
+            using (UiSession ui = new UiSession())
+            {
+                for (int i = 0; i < types.Length; i++)
+                {
+                    lock (ui.Messages)
+                        ui.Messages.Clear();
+                    ui.Do(() =>
+                    {
+                        ui.Choose.SelectedIndex = (int)types[i];
+                        Control screen = UiSession.Find<Panel>(ui.Main, "panelSensor").Controls[0];
+                        UiSession.Find<Control>(screen, "groupBoxFactoryConfig").Visible = true;
+                        UiSession.Find<Button>(screen, buttons[i]).PerformClick();
+                    });
+                    Assert.True(ui.MessageShown(Properties.Resources.INFO_COMM_NOT_STARTED), types[i].ToString());
+                }
+            }
+        }
+
         [DllImport("libc", EntryPoint = "readlink")]
         static extern int readlink(string path, byte[] buffer, int size);
 

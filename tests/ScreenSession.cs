@@ -99,9 +99,16 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
             return Get(() => Find<ComboBox>(Screen, name));
         }
 
-        public bool StatusShown(string text)
+        public bool StatusShown(string text, int timeoutMs = 30000)
         {
-            return WaitFor(() => { lock (statusHistory) return statusHistory.Exists(t => t.Contains(text)); });
+            return WaitFor(() => { lock (statusHistory) return statusHistory.Exists(t => t.Contains(text)); }, timeoutMs);
+        }
+
+        /// <summary>Forgets the statuses shown so far, so a later check sees only what follows.</summary>
+        public void ForgetStatus()
+        {
+            lock (statusHistory)
+                statusHistory.Clear();
         }
 
         /// <summary>Waits until the log shows the text, e.g. a request that a button sent.</summary>

@@ -38,8 +38,16 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
             Assert.True(s.WaitFor(() => s.Text("textBoxSN").Trim() == "87654321"), s.Log);
         }
 
+        /// <summary>Clicks a Set with nothing chosen in its list, as the list is after load: nothing is sent.</summary>
+        protected void SetWithNothingChosen(string combo, string setButton)
+        {
+            s.Do(() => s.Combo(combo).SelectedIndex = -1);
+            s.Click(setButton);
+        }
+
         protected void AdiRoundTrip()
         {
+            SetWithNothingChosen("comboBoxADI", "buttonSetADIEN");
             s.Do(() => s.Combo("comboBoxADI").SelectedValue = AdiEnable);
             s.Click("buttonSetADIEN");
             Assert.True(s.Sent(SetCommand("ADIEN", "1")), s.Log);
@@ -139,6 +147,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         [Fact]
         public void TemperatureUnitSetThenGet()
         {
+            SetWithNothingChosen("comboBoxTempUnit", "buttonSetTempUnit");
             s.Do(() => s.Combo("comboBoxTempUnit").SelectedValue = TempUnitF);
             s.Click("buttonSetTempUnit");
             Assert.True(s.Sent(SetCommand("TUNIT", "F")), s.Log);
@@ -198,6 +207,8 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         [Fact]
         public void TemperatureSensorAndSensorTypeSetThenGet()
         {
+            SetWithNothingChosen("comboBoxTempSensor", "buttonSetTempSensor");
+            SetWithNothingChosen("comboBoxSensorType", "buttonSetSensorType");
             s.Do(() => s.Combo("comboBoxTempSensor").SelectedIndex = 0);
             s.Click("buttonSetTempSensor");
             Assert.True(s.Sent(SetCommand("TSENSOR", "0")), s.Log);
@@ -220,10 +231,14 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
             s.Click("buttonFillModInfo");
             string info = s.Text("textBoxSensorInfo");
             Assert.Equal(32, info.Length);
+            s.ForgetStatus();
             s.Click(SetSensorInfoButton);
             Assert.True(s.Sent(SetCommand("SENSORINFO", info)), s.Log);
             s.SetText("textBoxSensorInfo", "");
             Assert.True(s.WaitFor(() => s.Text("textBoxSensorInfo") == info), s.Log);
+            // The model that Fill wrote is this screen's own, so no other sensor is reported.
+            Assert.True(s.StatusShown(ResourcesMTSeries.INFO_READ_DEVICEID_OK), s.Log);
+            Assert.False(s.StatusShown(ResourcesMTSeries.INFO_USE_PROPER_SENSOR_CONFIG, 0), s.Log);
         }
 
     }
