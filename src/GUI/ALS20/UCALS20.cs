@@ -310,24 +310,24 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.ALS20
                     {
                         string str = commResponse.sdi12Response;
                         // Fixed-column split of the identification reply. Index 0 is skipped, then
-                        // 1–2 is the SDI type, 3–10 the product type, 11–16 the producer, 17–19
+                        // 1–2 is the SDI type, 3–10 the producer, 11–16 the product type, 17–19
                         // the version, and 20 to the end the serial. A shorter reply throws here.
                         // The exception goes back through Invoke and is swallowed in
                         // _subthread_MessageSend, so the rest of this case is skipped silently.
                         string sdiType = str.Substring(1, 2).Trim();
-                        string prdType = str.Substring(3, 8).Trim();
-                        string producerName = str.Substring(11, 6).Trim();
+                        string producerName = str.Substring(3, 8).Trim();
+                        string prdType = str.Substring(11, 6).Trim();
                         string sdiVersion = str.Substring(17, 3).Trim();
                         string serialNbr = str.Substring(20).Trim();
 
                         this.textBoxDeviceInfo.Text = String.Format("{0}-V{1} (SDI12-V{2}) SN:{3}",
-                                    producerName, sdiVersion, sdiType, serialNbr);
+                                    prdType, sdiVersion, sdiType, serialNbr);
                         this.textBoxSensorVersion.Text = sdiVersion;
                         this.textBoxSensorInfo.Text = str.Substring(1);
                         SetCurrentStatus(ResourcesMTSeries.INFO_READ_DEVICEID_OK + "\t" + commResponse.errorText);
                         // Compares against the enum member's name text, so this check passes only
-                        // if that name contains the trimmed producer field.
-                        if (!sensorTypeCode.ToString().Contains(producerName.Trim()))
+                        // if that name contains the trimmed product type field.
+                        if (!sensorTypeCode.ToString().Contains(prdType.Trim()))
                         {
                             SetCurrentStatus(ResourcesMTSeries.INFO_USE_PROPER_SENSOR_CONFIG + "\t" + commResponse.errorText);
                         }
