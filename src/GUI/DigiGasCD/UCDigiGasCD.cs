@@ -368,16 +368,16 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasCD
                     {
                         String info = response.sdi12Response;
                         // The identity reply is cut at fixed columns. Index 0 is skipped. Then
-                        // come 2 chars of SDI-12 version, 8 of the next field, 6 of model number
+                        // come 2 chars of SDI-12 version, 8 of vendor id, 6 of model number
                         // and 3 of model version, and the serial number runs from index 20 to the
                         // end. A reply shorter than 20 characters throws here.
-                        String sensorVersion = info.Substring(1, 2).Trim();
-                        String sensorPower = info.Substring(3, 8).Trim();
+                        String sdi12Version = info.Substring(1, 2).Trim();
+                        String vendorId = info.Substring(3, 8).Trim();
                         String modelNoStr = info.Substring(11, 6).Trim();
                         String modelVersionStr = info.Substring(17, 3).Trim();
                         String serialNoStr = info.Substring(20).Trim();
 
-                        this.textBoxDeviceInfo.Text = String.Format("{0}-V{1} (SDI12-V{2}) SN:{3}", modelNoStr, modelVersionStr, sensorVersion, serialNoStr);
+                        this.textBoxDeviceInfo.Text = String.Format("{0}-V{1} (SDI12-V{2}) SN:{3}", modelNoStr, modelVersionStr, sdi12Version, serialNoStr);
                         this.textBoxSensorVersion.Text = modelVersionStr;
                         this.textBoxSensorInfo.Text = info.Substring(1);
                         this.SetCurrentStatus(ResourcesMTSeries.ResourceManager.GetString("INFO_READ_DEVICEID_OK") + "\t" + response.errorText);
@@ -960,20 +960,20 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasCD
         }
 
         /// <summary>
-        /// Composes the factory identity text. It is made of model number, a fixed 10-char field,
-        /// model text, the typed version, then yyMMdd, a 4-digit counter and "000". Example:
-        /// counter 7 gives "0007" in that position.
+        /// Composes the factory identity text. It is made of the SDI-12 version, the 8-char vendor
+        /// id, the model number, the typed version, then yyMMdd, a 4-digit counter and "000".
+        /// Example: counter 7 gives "0007" in that position.
         /// </summary>
         private void FillDeviceInfo()
         {
-            string modelNo = "13";            
-            string serialNo = "SYTERA  ";
+            string sdi12Version = "13";            
+            string vendorId = "SYTERA  ";
 
-            string modelVer = "DigiGasCD";
+            string modelNo = "DigiGasCD";
             switch (sensorTypeCode)
             {
                 case ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_DigiGasCD:
-                    modelVer = "DGGCD ";
+                    modelNo = "DGGCD ";
                     break;
             }
 
@@ -990,7 +990,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasCD
                 string serialStr = this.serial_nbr.ToString("0000");
                 string serialendStr = "000";
                 string sn = year_month_day + serialStr + serialendStr;
-                this.textBoxSensorInfo.Text = modelNo + serialNo + modelVer + softVer + sn;
+                this.textBoxSensorInfo.Text = sdi12Version + vendorId + modelNo + softVer + sn;
                 // The counter lives only in this control instance. It counts 0..9998 and then
                 // restarts at 0, and a new control starts again from 0.
                 if (serial_nbr < 9998)
