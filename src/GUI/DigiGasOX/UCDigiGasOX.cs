@@ -953,10 +953,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasOX
 
         private void FillDeviceInfo()
         {
-            // The identity string is built as the length text, vendor, sensor id, version and a
+            // The identity string is built as the SDI-12 version, vendor, sensor id, version and a
             // 13-character serial. SetSensorInfo only accepts the result at exactly 32 characters
             // after trimming.
-            string msgLenText = "13";
+            string sdi12Version = "13";
 
             string vendorId = "SYTERA  ";
             string sensorId = "DGGOX ";
@@ -985,7 +985,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiGasOX
             string snRev = "000";
 
             string sn = snDate + snNbr + snRev;
-            textBoxSensorInfo.Text = msgLenText + vendorId + sensorId + sensorVersion + sn;
+            textBoxSensorInfo.Text = sdi12Version + vendorId + sensorId + sensorVersion + sn;
 
             // The counter runs from 0 up to 9998 and then wraps back to 0. It lives only as long
             // as this control instance and restarts at 0 in a new one.

@@ -826,10 +826,10 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.PYR20
 
         private void FillDeviceInfo()
         {
-            // The identity string is built as address + 10-char vendor field + 6-char model field
-            // + firmware version + date/serial block. The padding keeps the fixed columns parsed
-            // in the GET_ID reply.
-            string sdi12Address = "13";
+            // The identity string is built as SDI-12 version + 8-char vendor field + 6-char model
+            // field + firmware version + date/serial block. The padding keeps the fixed columns
+            // parsed in the GET_ID reply.
+            string sdiVersion = "13";
             string mfgId = "SYTERA  ";
             string modelId = "PYR20";
 
@@ -853,7 +853,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.PYR20
             String serialNumber = serial_nbr.ToString("0000");
             String customNumber = "000";
             String dataSerial = date + serialNumber + customNumber;
-            this.textBoxSensorInfo.Text = sdi12Address + mfgId + modelId + firmwareVersion + dataSerial;
+            this.textBoxSensorInfo.Text = sdiVersion + mfgId + modelId + firmwareVersion + dataSerial;
 
             // serial_nbr wraps to 0 after 9998, so it always fits four digits.
             if (serial_nbr < 9998)
