@@ -1292,50 +1292,50 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.MT20A
         private void FillModInfo()
         {
             //the maximum number of data bytes is 32
-            string p0 = "13"; //2 chars for SDI-12 version
-            string p1 = "EXVENDOR";  //8 chars for vendor identification
-            string p2 = "MT10A"; //6 chars for sensor model number   //e.g. MT10A 
+            string sdi12ver = "13"; //2 chars for SDI-12 version
+            string vendorId = "EXVENDOR";  //8 chars for vendor identification
+            string deviceType = "MT10A"; //6 chars for sensor model number   //e.g. MT10A 
             switch (sensorTypeCode)
 			{
                 case ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_MT10A:
                     // The trailing space pads the model to its 6-char field so the later fields
                     // stay at the offsets that GET_ID reads.
-                    p2 = "MT10A "; //6 chars for sensor model number   //e.g. MT10A 
+                    deviceType = "MT10A "; //6 chars for sensor model number   //e.g. MT10A 
                     break;
 				case ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_MT20A:
-					p2 = "MT20A "; //6 chars for sensor model number   //e.g. MT10A 
+					deviceType = "MT20A "; //6 chars for sensor model number   //e.g. MT10A 
 					break;
 				case ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_MT10B:
-					p2 = "MT10B "; //6 chars for sensor model number   //e.g. MT10A 
+					deviceType = "MT10B "; //6 chars for sensor model number   //e.g. MT10A 
 					break;
 				case ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_MT20B:
-					p2 = "MT20B "; //6 chars for sensor model number   //e.g. MT10A 
+					deviceType = "MT20B "; //6 chars for sensor model number   //e.g. MT10A 
 					break;
                 case ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_MT21A:
-                    p2 = "MT21A "; //6 chars for sensor model number   //e.g. MT21A 
+                    deviceType = "MT21A "; //6 chars for sensor model number   //e.g. MT21A 
                     break;
                 case ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_MT21B:
-                    p2 = "MT21B "; //6 chars for sensor model number   //e.g. MT21B 
+                    deviceType = "MT21B "; //6 chars for sensor model number   //e.g. MT21B 
                     break;
                 case ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_MT22A:
-                    p2 = "MT22A "; //6 chars for sensor model number   //e.g. MT22A 
+                    deviceType = "MT22A "; //6 chars for sensor model number   //e.g. MT22A 
                     break;
                 case ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_MT22B:
-                    p2 = "MT22B "; //6 chars for sensor model number   //e.g. MT22B 
+                    deviceType = "MT22B "; //6 chars for sensor model number   //e.g. MT22B 
                     break;
             }
-            string p3 = textBoxSensorVersion.Text.Trim();
-            if (p3.Equals(""))
+            string sensorVersion = textBoxSensorVersion.Text.Trim();
+            if (sensorVersion.Equals(""))
             {
                 MessageBox.Show("请输入版本号，如： 6.1");
                 return;
             }
 
             DateTime dt = DateTime.Now;
-            string p4 = dt.ToString("yyMMdd");
-            string p5 = serial_nbr.ToString("0000");
-            string p6 = "000";
-            string info = p0 + p1 + p2 + p3 + p4 + p5 + p6;
+            string date = dt.ToString("yyMMdd");
+            string serialNbr = serial_nbr.ToString("0000");
+            string serialEnd = "000";
+            string info = sdi12ver + vendorId + deviceType + sensorVersion + date + serialNbr + serialEnd;
 
             textBoxSensorInfo.Text = info;
 
