@@ -634,8 +634,8 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.DigiTEMP
                                 Thread.Sleep(1000);
                                 // Unlike the other commands, this one reads whatever is buffered
                                 // instead of waiting for NewLine. The reply can therefore include
-                                // the trailing "\r\n", be cut short, or hold leftover bytes. An
-                                // empty buffer just counts as a failed try.
+                                // the trailing "\r\n", be cut short, or hold bytes left from an
+                                // earlier try. An empty buffer just counts as a failed try.
                                 sdi12Response = port.ReadExisting();
                                 if (sdi12Response.Length > 0 && (sdi12Response[0] == sdi12Address[0]))
                                 {

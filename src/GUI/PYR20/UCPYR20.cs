@@ -927,8 +927,8 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.PYR20
             deviceCommParams = null;
 
             this.progressBar.Style = System.Windows.Forms.ProgressBarStyle.Blocks;
-            // IsRunning is false from here on. Get and Set calls without an IsRunning check would
-            // then hit a null commService.
+            // IsRunning is false from here on, so the Get and Set clicks show the not-started
+            // message.
             commService = null;
         }
 
