@@ -142,6 +142,16 @@ namespace Com.DrasaRen.SensorOneSetSDI12.Tests
         }
 
         [Fact]
+        public void MT21BShowsEpsilonAndTemperatureButNoEC()
+        {
+            using (MTSession s = new MTSession(ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_MT21B, "/dev/ttyUSB20"))
+            {
+                Assert.True(s.WaitFor(() => s.Text("textBoxEpsilon") == "+25.31" && s.Text("textBoxMSVTemp") == "+21.5"), s.Log);
+                Assert.Equal("---", s.Text("textBoxEC"));
+            }
+        }
+
+        [Fact]
         public void MT22BWorksEpsilonOutFromTheCountsAndHasNoEC()
         {
             using (MTSession s = new MTSession(ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_MT22B, "/dev/ttyUSB19"))

@@ -211,9 +211,9 @@ namespace SensorStandIn
                     return "+25.31" + "+0.152" + Signed(t);
                 case "MT10B":
                 case "MT20B":
+                case "MT21B":
                     return "+25.31" + Signed(t);
                 case "MT21A":
-                case "MT21B":
                     return "+25.31" + Signed(t) + "+152.0";
                 case "MT22A":
                     return "+1000" + Signed(t) + "+152.0";

@@ -405,6 +405,7 @@ namespace Com.DrasaRen.SensorOneSetSDI12.GUI.MT20A
                                 break;
                             case ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_MT10B:
                             case ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_MT20B:                                
+                            case ENUM_SENSOR_TYPECODE.SENSOR_TYPECODE_MT21B:
                                 // For this group the order is permittivity, then temperature;
                                 // these types show no EC.
                                 foreach (Match m in mc)
